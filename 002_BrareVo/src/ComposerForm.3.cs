@@ -1,0 +1,46 @@
+using System.Windows.Forms;
+using lannonex.dreampath.common;
+using lannonex.dreampath.composer.actions;
+using lannonex.dreampath.composer.nodes;
+using lannonex.dreampath.composer.utils;
+
+
+namespace BrareVo
+{
+	public partial class ComposerForm : System.Windows.Forms.Form
+	{
+		/// <summary>
+		/// Members take implicit values from zero in declared order, so inserting or reordering
+		/// shifts every later value.
+		/// </summary>
+		private enum popupActions
+		{
+			Edit,
+			Delete,
+			Add,
+			MoveUp,
+			MoveDown,
+			Duplicate,
+			DuplicateToOtherPages,
+			AddItemAction,
+			AddVarAction,
+			AddDynamicTextAction,
+			AddPath,
+			AddRulePath,
+			AddOpenPath,
+			NamePage,
+			ChangePageAmount,
+			ExportToDPS,
+			ExportToSingleHTML,
+			ExportToMultiHTML,
+
+			DebugDPS,
+			DebugSingleHTML,
+			DebugToMultiHTML
+		}
+		/// <summary>
+		/// Static, so every ComposerForm instance shares this one field.
+		/// </summary>
+		private static object DreamClipBoard = new object();
+	}
+}
