@@ -330,7 +330,7 @@ namespace DreamPath_Storyteller
         {
             // Saving is offered only when the current state allows it. Otherwise the click leaves
             // the page unchanged.
-            if (WorkState.SavingAvailabilty != State.SavingOptions.Invalid)
+            if (WorkState.SavingAvailabilty != State.SavingOptions.Disabled)
             {
                 StatesDepth = 0;
                 DrawMenu(MenuPage.StatesToSave);
@@ -710,7 +710,7 @@ namespace DreamPath_Storyteller
                 default: lbl = null; break;
             }
             // Enable or disable text
-            if (MA == MenuAction.SaveStateList && WorkState.SavingAvailabilty == State.SavingOptions.Invalid) lbl.ForeColor = DisabledColor;
+            if (MA == MenuAction.SaveStateList && WorkState.SavingAvailabilty == State.SavingOptions.Disabled) lbl.ForeColor = DisabledColor;
             else if (lbl != null) lbl.ForeColor = EnabledColor;
             // Decide on wheter visible or invisible deal
             if (lbl != null)
@@ -798,7 +798,7 @@ namespace DreamPath_Storyteller
                 Control c = (Control)ObjectClicked(e.Location);
                 // While saving is invalid, the Save State row stays grey on hover instead of
                 // lighting up, which keeps it matching the colour DrawMenuAction gave it.
-                if (WorkState != null && WorkState.SavingAvailabilty == State.SavingOptions.Invalid &&
+                if (WorkState != null && WorkState.SavingAvailabilty == State.SavingOptions.Disabled &&
                     c != null && (MenuAction)c.Tag == MenuAction.SaveStateList)
                 {
                     ChangeItemLook(ObjectClicked(e.Location), MenuItemStatus.Disabled);
@@ -810,7 +810,7 @@ namespace DreamPath_Storyteller
                     c = (Control)ObjectClicked(MousePlace);
                     // When leaving a slot, this restores black unless it is the disabled Save
                     // State row, which must stay grey.
-                    if (WorkState == null || WorkState.SavingAvailabilty != State.SavingOptions.Invalid ||
+                    if (WorkState == null || WorkState.SavingAvailabilty != State.SavingOptions.Disabled ||
                         c == null || (MenuAction)c.Tag != MenuAction.SaveStateList)
                     {
                         ChangeItemLook(ObjectClicked(MousePlace), MenuItemStatus.Enabled);

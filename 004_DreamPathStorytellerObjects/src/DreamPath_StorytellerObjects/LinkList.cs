@@ -110,7 +110,7 @@ namespace DreamPath_StorytellerObjects
             if (LateConstuctorDone)
             {
                 //only scroll when the links run past the bottom of the panel
-                if (NewLabel.Top + NewLabel.Height > this.Top + this.Height)
+                if (NewLabel.Top + NewLabel.Height > this.ClientSize.Height)
                     this.AutoScroll = true;
                 else
                     this.AutoScroll = false;

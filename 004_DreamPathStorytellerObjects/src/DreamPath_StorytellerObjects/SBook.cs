@@ -125,7 +125,7 @@ namespace DreamPath_StorytellerObjects
             {
                 foreach (SPage Page in Pages)
                     foreach (SPageAction Action in Page.Actions)
-                        if (Action.Task == SPageAction.Action.Execute ||
+                        if (Action.Task == SPageAction.Action.GiveItem ||
                             Action.Task == SPageAction.Action.TakeItem)
                             Action.SubjectString = "1";
 

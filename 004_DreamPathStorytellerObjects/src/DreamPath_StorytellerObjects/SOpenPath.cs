@@ -26,7 +26,7 @@ namespace DreamPath_StorytellerObjects
         {
             get
             {
-                return _Display + " (...)";
+                return _Display;
             }
             set
             {

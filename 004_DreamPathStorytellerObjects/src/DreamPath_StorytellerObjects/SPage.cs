@@ -80,7 +80,7 @@ namespace DreamPath_StorytellerObjects
             {
                 if (Path.IsShown(state))
                 {
-                    List.AddLink(Path.Display, Path.index);
+                    List.AddLink(Path is SOpenPath ? Path.Display + " (...)" : Path.Display, Path.index);
                 }
             }
         }

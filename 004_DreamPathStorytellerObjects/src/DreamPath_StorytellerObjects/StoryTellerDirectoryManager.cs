@@ -52,11 +52,11 @@ namespace DreamPath_StorytellerObjects
         private static void UpdateLibraryList()
         {
             //Making sure a book congfig file exsist.
-            if (!File.Exists(DirectoryPaths["Root"] + "\\Library.config"))
+            if (!File.Exists(Path.Combine(DirectoryPaths["Root"], "Library.config")))
             { BooksConfigSave(); }
 
             //deserialize config file
-            Stream LibraryStream = new FileStream(DirectoryPaths["Root"] + "\\Library.config", FileMode.Open, FileAccess.Read);
+            Stream LibraryStream = new FileStream(Path.Combine(DirectoryPaths["Root"], "Library.config"), FileMode.Open, FileAccess.Read);
             XmlSerializer formatter = new XmlSerializer(typeof(List<BookInfo>));
 
             if (LibraryStream.Length != 0)
@@ -71,7 +71,7 @@ namespace DreamPath_StorytellerObjects
         }
         public static void BooksConfigSave()
         {
-            Stream ConfigStream = new FileStream(DirectoryPaths["Root"] + "\\Library.config", FileMode.Create, FileAccess.Write);
+            Stream ConfigStream = new FileStream(Path.Combine(DirectoryPaths["Root"], "Library.config"), FileMode.Create, FileAccess.Write);
             XmlSerializer formatter = new XmlSerializer(typeof(List<BookInfo>));
             
             try
@@ -125,14 +125,9 @@ namespace DreamPath_StorytellerObjects
             BooksConfig.Add(newBook);
             BooksConfigSave();
 
-            string directoryPath = DirectoryPaths["Books"];
-            directoryPath += "\\";
-            directoryPath += newBook.SGUID;
+            string directoryPath = Path.Combine(DirectoryPaths["Books"], newBook.SGUID);
 
-            string bookFilePath = directoryPath;
-            bookFilePath += "\\";
-            bookFilePath += TrimInvalidFileNameCharacters(newBook.Title);
-            bookFilePath += ".dps";
+            string bookFilePath = Path.Combine(directoryPath, TrimInvalidFileNameCharacters(newBook.Title) + ".dps");
 
             Directory.CreateDirectory(directoryPath);
             File.Copy(BookPath, bookFilePath);
@@ -152,7 +147,7 @@ namespace DreamPath_StorytellerObjects
         public static void ImportTempFile(Bitmap TempFile, string FileName)
         {
             Directory.CreateDirectory(DirectoryPaths["Temp"]);
-            string filePath = DirectoryPaths["Temp"] + "\\" + FileName + ".jpg";
+            string filePath = Path.Combine(DirectoryPaths["Temp"], FileName + ".jpg");
             TempFile.Save(filePath);
         }
         public static void DeleteBook(string GUID) 
@@ -169,18 +164,18 @@ namespace DreamPath_StorytellerObjects
                     break;
                 }
             }
-            if (index != -1 && Directory.Exists(DirectoryPaths["Books"] + "\\" + GUID))
+            if (index != -1 && Directory.Exists(Path.Combine(DirectoryPaths["Books"], GUID)))
             {
                 BooksConfig.RemoveAt(index);
                 BooksConfigSave();
-                Directory.Delete(DirectoryPaths["Books"] + "\\" + GUID, true);
+                Directory.Delete(Path.Combine(DirectoryPaths["Books"], GUID), true);
                 UpdateLibraryList();
             }
         }
         public static void DeleteState(string GUID, string StateName, out string Error) 
         {
             Error = String.Empty;
-            string statePath = DirectoryPaths["Books"] + "\\" + GUID + "\\" + StateName + ".state";
+            string statePath = Path.Combine(DirectoryPaths["Books"], GUID, StateName + ".state");
             
             if (File.Exists(statePath))
             {
@@ -234,11 +229,11 @@ namespace DreamPath_StorytellerObjects
         }
         public static bool IsStateExsist(string SGUID, string StateName)
         {
-            return File.Exists( DirectoryPaths["Books"] + "\\" + SGUID + "\\" + StateName + ".state");
+            return File.Exists( Path.Combine(DirectoryPaths["Books"], SGUID, StateName + ".state"));
         }
         public static void SaveState(string SGUID, string StateName, State state) 
         {
-            string StatePath = DirectoryPaths["Books"] + "\\" + SGUID + "\\" + StateName + ".state";
+            string StatePath = Path.Combine(DirectoryPaths["Books"], SGUID, StateName + ".state");
             byte[] key = new byte[32]; // placeholder key
             byte[] iv = new byte[16]; // placeholder IV
             try
@@ -257,7 +252,7 @@ namespace DreamPath_StorytellerObjects
             Error = String.Empty;
             byte[] key = new byte[32]; // placeholder key
             byte[] iv = new byte[16]; // placeholder IV
-            string StatePath = DirectoryPaths["Books"] + "\\" + GUID + "\\" + StateName + ".state";
+            string StatePath = Path.Combine(DirectoryPaths["Books"], GUID, StateName + ".state");
             if (File.Exists(StatePath))
             {
                 return DreamPath_Common.Prot.DecryptTextFromFile(StatePath, key, iv);
@@ -282,7 +277,7 @@ namespace DreamPath_StorytellerObjects
                 pathList = Directory.GetFiles(targetBookPath, "*.state");
                 for (int i = 0; i <= pathList.GetUpperBound(0); i++)
                 {
-                    pathList[i] = Regex.Match(pathList[i], @"(?<=\\)[\w\s]+(?=\.state)").Value;
+                    pathList[i] = Path.GetFileNameWithoutExtension(pathList[i]);
                 }
                 return pathList;
             }

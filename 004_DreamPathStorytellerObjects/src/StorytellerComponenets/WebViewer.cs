@@ -39,7 +39,11 @@ namespace StorytellerComponenets
             // DocumentText loads asynchronously, so the body does not exist yet when this line
             // returns.
             this.DocumentText = Properties.Resources.BaseHtml;
-            this.doc = (Document.DomDocument as mshtml.IHTMLDocument2);
+            // Where the WebBrowser has no HTML engine (Mono), Document stays null and there is no
+            // body to wait for.
+            this.doc = (Document?.DomDocument as mshtml.IHTMLDocument2);
+            if (this.doc == null)
+                return;
             // Pumping messages until the body appears lets the next line write to it. Without the
             // loop, doc.body would be null and the assignment would throw.
             while (this.doc.body == null)
