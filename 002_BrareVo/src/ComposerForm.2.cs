@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
 using BraneTec;
-using BrareVo.Statics;
 
 namespace BrareVo
 {

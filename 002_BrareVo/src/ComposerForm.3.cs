@@ -1,8 +1,4 @@
 using System.Windows.Forms;
-using lannonex.dreampath.common;
-using lannonex.dreampath.composer.actions;
-using lannonex.dreampath.composer.nodes;
-using lannonex.dreampath.composer.utils;
 
 
 namespace BrareVo
@@ -38,9 +34,5 @@ namespace BrareVo
 			DebugSingleHTML,
 			DebugToMultiHTML
 		}
-		/// <summary>
-		/// Static, so every ComposerForm instance shares this one field.
-		/// </summary>
-		private static object DreamClipBoard = new object();
 	}
 }

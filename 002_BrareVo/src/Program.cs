@@ -2,7 +2,7 @@
 
 using System;
 using System.Windows.Forms;
-using WelmeTra_Common;
+using DreamPath_Common;
 
 #endregion
 

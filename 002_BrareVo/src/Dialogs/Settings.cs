@@ -3,7 +3,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
-using WelmeTra_Common;
+using DreamPath_Common;
 using BrareVo.Localization.Strings;
 using BraneTec;
 using BrareVo.Properties;

@@ -8,89 +8,7 @@ namespace BrareVo.Properties {
     // class via a tool like ResGen or Visual Studio.
     // To add or remove a member, edit your .ResX file then rerun ResGen
     // with the /str option, or rebuild your VS project.
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
-        
-        private static global::System.Resources.ResourceManager resourceMan;
-        
-        private static global::System.Globalization.CultureInfo resourceCulture;
-        
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal Resources() {
-        }
-        
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
-            get {
-                if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BrareVo.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp;
-                }
-                return resourceMan;
-            }
-        }
-        
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
-        
-        public static global::System.Drawing.Image about1 {
-            get {
-                object obj = ResourceManager.GetObject("about1", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image AddDynamicTextAction {
-            get {
-                object obj = ResourceManager.GetObject("AddDynamicTextAction", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image AddItem_Icon {
-            get {
-                object obj = ResourceManager.GetObject("AddItem_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image AddItemAction_Icon {
-            get {
-                object obj = ResourceManager.GetObject("AddItemAction_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image AddOpenPath_Icon {
-            get {
-                object obj = ResourceManager.GetObject("AddOpenPath_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image AddPath_Icon {
-            get {
-                object obj = ResourceManager.GetObject("AddPath_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image AddVariable_Icon {
-            get {
-                object obj = ResourceManager.GetObject("AddVariable_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
+    internal partial class Resources {
         public static global::System.Drawing.Icon AppIcon {
             get {
                 object obj = ResourceManager.GetObject("AppIcon", resourceCulture);
@@ -101,13 +19,6 @@ namespace BrareVo.Properties {
         public static global::System.Drawing.Image applications_development {
             get {
                 object obj = ResourceManager.GetObject("applications-development", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image applications_graphics {
-            get {
-                object obj = ResourceManager.GetObject("applications-graphics", resourceCulture);
                 return ((global::System.Drawing.Image)(obj));
             }
         }
@@ -126,93 +37,9 @@ namespace BrareVo.Properties {
             }
         }
         
-        public static global::System.Drawing.Image down {
-            get {
-                object obj = ResourceManager.GetObject("down", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image edit_copy {
-            get {
-                object obj = ResourceManager.GetObject("edit-copy", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image edit_cut {
-            get {
-                object obj = ResourceManager.GetObject("edit-cut", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
         public static global::System.Drawing.Image edit_find {
             get {
                 object obj = ResourceManager.GetObject("edit-find", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image edit_paste {
-            get {
-                object obj = ResourceManager.GetObject("edit-paste", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image edit_redo {
-            get {
-                object obj = ResourceManager.GetObject("edit-redo", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image edit_undo {
-            get {
-                object obj = ResourceManager.GetObject("edit-undo", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image EditAction_Icon {
-            get {
-                object obj = ResourceManager.GetObject("EditAction_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image EditItem_Icon {
-            get {
-                object obj = ResourceManager.GetObject("EditItem_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image EditPath_Icon1 {
-            get {
-                object obj = ResourceManager.GetObject("EditPath_Icon1", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image EditVariable_Icon {
-            get {
-                object obj = ResourceManager.GetObject("EditVariable_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image Export_Icon {
-            get {
-                object obj = ResourceManager.GetObject("Export_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image exported_phrases1 {
-            get {
-                object obj = ResourceManager.GetObject("exported_phrases1", resourceCulture);
                 return ((global::System.Drawing.Image)(obj));
             }
         }
@@ -231,51 +58,9 @@ namespace BrareVo.Properties {
             }
         }
         
-        public static global::System.Drawing.Image format_justify_center {
-            get {
-                object obj = ResourceManager.GetObject("format-justify-center", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image format_justify_left {
-            get {
-                object obj = ResourceManager.GetObject("format-justify-left", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image format_justify_right {
-            get {
-                object obj = ResourceManager.GetObject("format-justify-right", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image help {
-            get {
-                object obj = ResourceManager.GetObject("help", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image help1 {
-            get {
-                object obj = ResourceManager.GetObject("help1", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
         public static global::System.Drawing.Image new_icon {
             get {
                 object obj = ResourceManager.GetObject("new-icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image NewBook_Icon {
-            get {
-                object obj = ResourceManager.GetObject("NewBook_Icon", resourceCulture);
                 return ((global::System.Drawing.Image)(obj));
             }
         }
@@ -287,65 +72,9 @@ namespace BrareVo.Properties {
             }
         }
         
-        public static global::System.Drawing.Image OpenBook_Icon {
-            get {
-                object obj = ResourceManager.GetObject("OpenBook_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image page_name {
-            get {
-                object obj = ResourceManager.GetObject("page_name", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image Preference {
-            get {
-                object obj = ResourceManager.GetObject("Preference", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image Properties {
-            get {
-                object obj = ResourceManager.GetObject("Properties", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image RemoveAction_Icon {
-            get {
-                object obj = ResourceManager.GetObject("RemoveAction_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
         public static global::System.Drawing.Image RemoveEdge_Icon {
             get {
                 object obj = ResourceManager.GetObject("RemoveEdge_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image RemoveItem_Icon {
-            get {
-                object obj = ResourceManager.GetObject("RemoveItem_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image RemovePath_Icon {
-            get {
-                object obj = ResourceManager.GetObject("RemovePath_Icon", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image RemoveVariable_Icon {
-            get {
-                object obj = ResourceManager.GetObject("RemoveVariable_Icon", resourceCulture);
                 return ((global::System.Drawing.Image)(obj));
             }
         }
@@ -360,13 +89,6 @@ namespace BrareVo.Properties {
         public static global::System.Drawing.Image save {
             get {
                 object obj = ResourceManager.GetObject("save", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image Save_Icon {
-            get {
-                object obj = ResourceManager.GetObject("Save_Icon", resourceCulture);
                 return ((global::System.Drawing.Image)(obj));
             }
         }
@@ -392,44 +114,9 @@ namespace BrareVo.Properties {
             }
         }
         
-        public static global::System.Drawing.Image stock_record_number {
-            get {
-                object obj = ResourceManager.GetObject("stock_record-number", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
         public static global::System.Drawing.Image stock_record_string {
             get {
                 object obj = ResourceManager.GetObject("stock_record-string", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image stock_record_string2 {
-            get {
-                object obj = ResourceManager.GetObject("stock_record-string2", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image TestBook {
-            get {
-                object obj = ResourceManager.GetObject("TestBook", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image TestBook1 {
-            get {
-                object obj = ResourceManager.GetObject("TestBook1", resourceCulture);
-                return ((global::System.Drawing.Image)(obj));
-            }
-        }
-        
-        public static global::System.Drawing.Image up {
-            get {
-                object obj = ResourceManager.GetObject("up", resourceCulture);
                 return ((global::System.Drawing.Image)(obj));
             }
         }
