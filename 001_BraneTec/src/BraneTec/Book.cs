@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
-using WelmeTra_Common;
-using ComposerComponents.Localization;
+using DreamPath_Common;
+using Strings = ComposerComponents.Localization.Strings;
 
 namespace BraneTec
 {
@@ -128,10 +128,10 @@ namespace BraneTec
             }
         }
 
-        public void StorytellerSerialization(string Path, WelmeTra_StorytellerObjects.SBook ExportedBook)
+        public void StorytellerSerialization(string Path, DreamPath_StorytellerObjects.SBook ExportedBook)
         {
             // Serializing the book into XML format.
-            XmlSerializer ser = new XmlSerializer(typeof(WelmeTra_StorytellerObjects.SBook));
+            XmlSerializer ser = new XmlSerializer(typeof(DreamPath_StorytellerObjects.SBook));
             StringWriter s = new StringWriter();
             ser.Serialize(s, ExportedBook);
             // Encrypting and saving.
@@ -230,7 +230,7 @@ namespace BraneTec
             // Creating an object of 'converter' class, which will convert the given Composer Book into respective Storyteller Book.
             DreamConvertor converter = new DreamConvertor(this);
             converter.ConvertComposerObjectToStorytellerObject();
-            WelmeTra_StorytellerObjects.SBook ConvertedBook = converter.ExportBook;
+            DreamPath_StorytellerObjects.SBook ConvertedBook = converter.ExportBook;
             StorytellerSerialization(BookPath.ToString(), ConvertedBook);
         }
 
@@ -1114,7 +1114,7 @@ namespace BraneTec
                 {
                     foreach (PageAction act in pg.Actions)
                     {
-                        if (act.Task == PageAction.Action.None || act.Task == PageAction.Action.TakeItem)
+                        if (act.Task == PageAction.Action.GiveItem || act.Task == PageAction.Action.TakeItem)
                         {
                             // Setting all items to refer to destination of 1.
                             act.SubjectString = "1";

@@ -200,7 +200,7 @@ namespace BraneTec
                     ExportAction.SubjectString = action.SubjectString;
                     ExportAction.SubjectString2 = action.SubjectString2;
                     ExportAction.SubjectString3 = action.SubjectString3;
-                    ExportAction.Task = action.Task;
+                    ExportAction.Task = (SPageAction.Action)action.Task;
                     ExportPage.Actions.Add(ExportAction);
                 }
 

@@ -427,6 +427,57 @@ namespace BraneTec
 	}
 
 	[Serializable]
+	public class UserItem
+	{
+		protected string m_ItemName;
+		protected string m_Description;
+		/// <summary>
+		/// -1 means the item cannot be used, -2 means the previous page.
+		/// </summary>
+		protected int m_Destination;
+		protected int m_ItemIndex;
+
+		public UserItem()
+		{
+		}
+		public UserItem( string ItemName, string Description, int Destination, int ItemIndex )
+		{
+			this.ItemName = ItemName;
+			this.Description = Description;
+			this.Destination = Destination;
+			this.ItemIndex = ItemIndex;
+		}
+		public string ItemName
+		{
+			get { return m_ItemName; }
+			set { m_ItemName = value; }
+		}
+		public string Description
+		{
+			get { return m_Description; }
+			set { m_Description = value; }
+		}
+		public int Destination
+		{
+			get { return m_Destination; }
+			set { m_Destination = value; }
+		}
+		public int ItemIndex
+		{
+			get { return m_ItemIndex; }
+			set { m_ItemIndex = value; }
+		}
+		public string DisplayString
+		{
+			get { return ( ItemIndex + 1 ) + ": " + ItemName; }
+		}
+		public bool IsUsageAvailable()
+		{
+			return Destination != -1;
+		}
+	}
+
+	[Serializable]
 	public class PageAction : ICloneable
 	{
 		/// <summary>

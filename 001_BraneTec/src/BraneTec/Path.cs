@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using BraneTec;
-using WelmeTra;
 using System;
 using ComposerComponents;
 
@@ -105,6 +104,35 @@ namespace BraneTec
         }
     }
 
+
+    [Serializable]
+    public class Path : BasePath
+    {
+        private int _Destination;
+
+        public int Destination
+        {
+            get { return _Destination; }
+            set { _Destination = value; }
+        }
+
+        public Path()
+            : base()
+        {
+        }
+
+        public Path(string display, int destination, int index)
+        {
+            _Display = display;
+            _Destination = destination;
+            this.index = index;
+        }
+
+        public override string StringDisplay
+        {
+            get { return Display + " = " + BasePath.DestinationDisplayString(_Destination); }
+        }
+    }
 
     [Serializable]
     public class OpenPath : BasePath
