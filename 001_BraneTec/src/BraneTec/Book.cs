@@ -251,7 +251,7 @@ namespace BraneTec
         {
         	#region FixIndexFaults protection.
 
-            string fileSF_backup = Path.Replace(".dps", "_backup.dpc");
+            string fileSF_backup = Path.Replace(".html", "_backup.dpc");
             bool fileSF_backup_Exists = File.Exists(fileSF_backup);
             ComposerSerialization(fileSF_backup);
             bool Fault = FixIndexFaults();
@@ -299,13 +299,13 @@ namespace BraneTec
             List<string> HTMLs = converter.ConvertComposerObjectToMultipleHTMLPages(ExportConfig.HyperlinkedPaths, ExportConfig.MixPages);
 
             // Saving global CSS style-sheet.
-            StreamHandler.StringToFile(HTMLs[HTMLs.Count - 1], DirectoryPath + "\\StyleSheet.css");
+            StreamHandler.StringToFile(HTMLs[HTMLs.Count - 1], System.IO.Path.Combine(DirectoryPath, "StyleSheet.css"));
             HTMLs.RemoveAt(HTMLs.Count - 1);
 
             // Saving the files.
             for (int i = 0; i < HTMLs.Count; i++)
             {
-                StreamHandler.StringToFile(HTMLs[i], DirectoryPath + "\\" + (i + 1).ToString() + ".html");
+                StreamHandler.StringToFile(HTMLs[i], System.IO.Path.Combine(DirectoryPath, (i + 1).ToString() + ".html"));
             }
         }
 
@@ -496,7 +496,7 @@ namespace BraneTec
                     else if (path is RulePath)
                     {
                         RP = path as RulePath;
-                        if (RP.CorrectDestination > PagesNumber - 1 || RP.FailedDestination > PagesNumber)
+                        if (RP.CorrectDestination > PagesNumber - 1 || RP.FailedDestination > PagesNumber - 1)
                             PageRulePathRelation.Add(new int[2] { pt.Index, path.index });
                     }
                     // Open path.
@@ -512,7 +512,7 @@ namespace BraneTec
                                 break;
                             }
                         }
-                        if (OP.DefaultDestination > PagesNumber || dest)
+                        if (OP.DefaultDestination > PagesNumber - 1 || dest)
                             PageOpenPathRelation.Add(new int[2] { pt.Index, path.index });
                     }
                 }

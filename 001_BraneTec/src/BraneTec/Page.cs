@@ -339,20 +339,20 @@ namespace BraneTec
 				if( path as RulePath_ItemPosession != null )
 				{
 					rulePath_Item = path as RulePath_ItemPosession;
-					if( rulePath_Item.ItemIndex > SubjectIndexRemoved )
+					if( SubjectType == "Item" && rulePath_Item.ItemIndex > SubjectIndexRemoved )
 						rulePath_Item.ItemIndex -= 1;
 				}
 				else if( path as RulePath_VariableCheck != null )
 				{
 					rulePath_Var = path as RulePath_VariableCheck;
-					if( rulePath_Var.VarIndex > SubjectIndexRemoved )
+					if( SubjectType == "Var" && rulePath_Var.VarIndex > SubjectIndexRemoved )
 						rulePath_Var.VarIndex -= 1;
 					//Update variable references:		
 					if( SubjectType == "Var" )
 						foreach( Match match in Regex.Matches( rulePath_Var.Expression, @"#\d+" ) )
 						{						
 							indexListStartPos = Int32.Parse( Regex.Match( match.Value, @"\d+" ).Value );
-							if( indexListStartPos > SubjectIndexRemoved )
+							if( indexListStartPos > SubjectIndexRemoved + 1 )
 							{
 								indexRemovedFromString = indexListStartPos - 1;
 								replaceString = "#" + indexRemovedFromString.ToString();

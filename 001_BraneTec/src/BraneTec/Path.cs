@@ -171,7 +171,7 @@ namespace BraneTec
             for (int x = 0; x < Answers.Count; x++)
             {
                 Answer a = Answers[x];
-                String s = a.AnswerString + " = " + BasePath.DestinationDisplayString(a.Destination + 1);
+                String s = a.AnswerString + " = " + BasePath.DestinationDisplayString(a.Destination);
 
                 List.Items.Add(s);
             }
