@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
-using WelmeTra_Common;
-using ComposerComponents.Localization;
+using DreamPath_Common;
+using Strings = ComposerComponents.Localization.Strings;
 
 namespace BraneTec
 {
@@ -128,10 +128,10 @@ namespace BraneTec
             }
         }
 
-        public void StorytellerSerialization(string Path, WelmeTra_StorytellerObjects.SBook ExportedBook)
+        public void StorytellerSerialization(string Path, DreamPath_StorytellerObjects.SBook ExportedBook)
         {
             // Serializing the book into XML format.
-            XmlSerializer ser = new XmlSerializer(typeof(WelmeTra_StorytellerObjects.SBook));
+            XmlSerializer ser = new XmlSerializer(typeof(DreamPath_StorytellerObjects.SBook));
             StringWriter s = new StringWriter();
             ser.Serialize(s, ExportedBook);
             // Encrypting and saving.
@@ -230,7 +230,7 @@ namespace BraneTec
             // Creating an object of 'converter' class, which will convert the given Composer Book into respective Storyteller Book.
             DreamConvertor converter = new DreamConvertor(this);
             converter.ConvertComposerObjectToStorytellerObject();
-            WelmeTra_StorytellerObjects.SBook ConvertedBook = converter.ExportBook;
+            DreamPath_StorytellerObjects.SBook ConvertedBook = converter.ExportBook;
             StorytellerSerialization(BookPath.ToString(), ConvertedBook);
         }
 
@@ -251,7 +251,7 @@ namespace BraneTec
         {
         	#region FixIndexFaults protection.
 
-            string fileSF_backup = Path.Replace(".dps", "_backup.dpc");
+            string fileSF_backup = Path.Replace(".html", "_backup.dpc");
             bool fileSF_backup_Exists = File.Exists(fileSF_backup);
             ComposerSerialization(fileSF_backup);
             bool Fault = FixIndexFaults();
@@ -299,13 +299,13 @@ namespace BraneTec
             List<string> HTMLs = converter.ConvertComposerObjectToMultipleHTMLPages(ExportConfig.HyperlinkedPaths, ExportConfig.MixPages);
 
             // Saving global CSS style-sheet.
-            StreamHandler.StringToFile(HTMLs[HTMLs.Count - 1], DirectoryPath + "\\StyleSheet.css");
+            StreamHandler.StringToFile(HTMLs[HTMLs.Count - 1], System.IO.Path.Combine(DirectoryPath, "StyleSheet.css"));
             HTMLs.RemoveAt(HTMLs.Count - 1);
 
             // Saving the files.
             for (int i = 0; i < HTMLs.Count; i++)
             {
-                StreamHandler.StringToFile(HTMLs[i], DirectoryPath + "\\" + (i + 1).ToString() + ".html");
+                StreamHandler.StringToFile(HTMLs[i], System.IO.Path.Combine(DirectoryPath, (i + 1).ToString() + ".html"));
             }
         }
 
@@ -496,7 +496,7 @@ namespace BraneTec
                     else if (path is RulePath)
                     {
                         RP = path as RulePath;
-                        if (RP.CorrectDestination > PagesNumber - 1 || RP.FailedDestination > PagesNumber)
+                        if (RP.CorrectDestination > PagesNumber - 1 || RP.FailedDestination > PagesNumber - 1)
                             PageRulePathRelation.Add(new int[2] { pt.Index, path.index });
                     }
                     // Open path.
@@ -512,7 +512,7 @@ namespace BraneTec
                                 break;
                             }
                         }
-                        if (OP.DefaultDestination > PagesNumber || dest)
+                        if (OP.DefaultDestination > PagesNumber - 1 || dest)
                             PageOpenPathRelation.Add(new int[2] { pt.Index, path.index });
                     }
                 }
@@ -1114,7 +1114,7 @@ namespace BraneTec
                 {
                     foreach (PageAction act in pg.Actions)
                     {
-                        if (act.Task == PageAction.Action.None || act.Task == PageAction.Action.TakeItem)
+                        if (act.Task == PageAction.Action.GiveItem || act.Task == PageAction.Action.TakeItem)
                         {
                             // Setting all items to refer to destination of 1.
                             act.SubjectString = "1";
