@@ -11,6 +11,7 @@ namespace XPControlLib
 		concave,			//2
 		line,				//3
 		rounded,			//4
+		Rounded = rounded,
 		stair,				//5
 		slant,				//6
 		square,				//7
@@ -20,11 +21,12 @@ namespace XPControlLib
 	{
 		none,				//0
 		single,				//1
+		Flat = single,
 		threeDee			//2
 	}
 	public enum TextAlignment
 	{
 		near,				//0
-		center				//1
+		center, Center = center	//1
 	}
 }
