@@ -168,6 +168,7 @@ namespace Tests
             RulePath_VariableCheck pay = (RulePath_VariableCheck)book[0].Paths[2];
             RulePath_ItemPosession coin = (RulePath_ItemPosession)book[1].Paths[1];
 
+            pay.Expression = "#3-#2";
             book.RemoveVariable(0);
             Assert.Equal("<P>Gold &lt;#REMOVED&gt;, luck &lt;#2&gt; &lt;+luck&gt;</P>", book[0].Display);
             Assert.Equal(1, pay.VarIndex);

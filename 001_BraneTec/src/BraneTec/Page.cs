@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using System.Text.RegularExpressions;
 
@@ -281,14 +282,14 @@ namespace BraneTec
 							action.SubjectIndex -= 1;
 				//Update variable references:		
 				if( SubjectType == "Var" && action.IsVariableHandling() )
-					foreach( Match match in Regex.Matches( action.SubjectString, @"#\d+" ) )
+					foreach( Match match in Regex.Matches( action.SubjectString, @"#\d+" ).Cast<Match>().OrderBy( m => Int32.Parse( m.Value.Substring( 1 ) ) ) )
 					{						
 						indexListStartPos = Int32.Parse( Regex.Match( match.Value, @"\d+" ).Value );
 						if( indexListStartPos > SubjectIndexRemoved + 1 )
 						{
 							indexRemovedFromString = indexListStartPos - 1;
 							replaceString = "#" + indexRemovedFromString.ToString();
-							action.SubjectString = Regex.Replace( action.SubjectString, match.Value, replaceString );
+							action.SubjectString = Regex.Replace( action.SubjectString, match.Value + @"(?!\d)", replaceString );
 						}
 					} //end updating variable references
 				if( SubjectType == "Var" )
@@ -349,14 +350,14 @@ namespace BraneTec
 						rulePath_Var.VarIndex -= 1;
 					//Update variable references:		
 					if( SubjectType == "Var" )
-						foreach( Match match in Regex.Matches( rulePath_Var.Expression, @"#\d+" ) )
+						foreach( Match match in Regex.Matches( rulePath_Var.Expression, @"#\d+" ).Cast<Match>().OrderBy( m => Int32.Parse( m.Value.Substring( 1 ) ) ) )
 						{						
 							indexListStartPos = Int32.Parse( Regex.Match( match.Value, @"\d+" ).Value );
 							if( indexListStartPos > SubjectIndexRemoved + 1 )
 							{
 								indexRemovedFromString = indexListStartPos - 1;
 								replaceString = "#" + indexRemovedFromString.ToString();
-								rulePath_Var.Expression = Regex.Replace( rulePath_Var.Expression, match.Value, replaceString );
+								rulePath_Var.Expression = Regex.Replace( rulePath_Var.Expression, match.Value + @"(?!\d)", replaceString );
 							}
 						} //end updating variable references
 				}
