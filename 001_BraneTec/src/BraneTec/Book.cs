@@ -13,7 +13,8 @@ namespace BraneTec
     [Serializable]
     public class Book
     {
-        public enum RelationTypes { Item_Actions, Item_RulePaths, Variable_Actions, Variable_RulePaths, Page_Paths, Page_RulePaths, Page_OpenPaths, Page_Items, Page_Items_RulePaths, Page_Items_Actions }
+        public enum RelationTypes { Item_Actions, Item_RulePaths, Variable_Actions, Variable_RulePaths, Page_Paths, Page_RulePaths, Page_OpenPaths, Page_Items, Page_Items_RulePaths, Page_Items_Actions,
+            ItemActions = Item_Actions, ItemRules = Item_RulePaths, VarActions = Variable_Actions, VarRules = Variable_RulePaths, pagePaths = Page_Paths, pageRules = Page_RulePaths, pageOpenPath = Page_OpenPaths, pageItems = Page_Items, pageItemRulePaths = Page_Items_RulePaths, pageItemsActions = Page_Items_Actions }
         public const int MAX_VARIABLES = 1000;
         public const int MAX_ITEMS = 1000;
         public const int MAX_PAGES = 10000;

@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+using BraneTec;
+
+namespace BrareVo.Dialogs
+{
+    // SHELL: placeholder so that the composer compiles; replaced by the real dialog.
+    public partial class ActionDynamicTextDialog : Form
+    {
+        public bool ClickedAdd;
+        public PageAction Action;
+
+        public ActionDynamicTextDialog(Book book)
+        {
+        }
+
+        public ActionDynamicTextDialog(Book book, PageAction action)
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+using BraneTec;
+
+namespace BrareVo.Dialogs
+{
+    // SHELL: placeholder so that the composer compiles; replaced by the real dialog.
+    public partial class ActionSaveDialog : Form
+    {
+        public bool ClickedAdd;
+        public PageAction Action;
+
+        public ActionSaveDialog()
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+using BraneTec;
+
+namespace BrareVo.Dialogs
+{
+    // SHELL: placeholder so that the composer compiles; replaced by the real dialog.
+    public partial class ExportConfigDialog : Form
+    {
+        
+
+        public ExportConfigDialog(Book book)
+        {
+        }
+    }
+}
