@@ -1,9 +1,13 @@
+using System;
 using System.Windows.Forms;
 using BraneTec;
+using BrareVo.Localization.Strings;
 
 namespace BrareVo.Dialogs
 {
-    // SHELL: placeholder so that the composer compiles; replaced by the real dialog.
+    /// <summary>
+    /// Adds or edits a plain path: its description and the page it leads to.
+    /// </summary>
     public partial class PathDialog : Form
     {
         public bool ClickedAdd;
@@ -12,10 +16,41 @@ namespace BrareVo.Dialogs
 
         public PathDialog(Book book)
         {
+            InitializeComponent();
+            GUIHandler.UpdateControlsTheming(this);
+            book.FillPagesIn(cbDestination, true);
+            btnApproval.Text = LocalizationStrings.Add;
         }
 
-        public PathDialog(Path path, Book book)
+        public PathDialog(Path path, Book book) : this(book)
         {
+            btnApproval.Text = LocalizationStrings.Update;
+            tbDescription.Text = path.Display;
+            cbDestination.SelectedIndex = BasePath.PageIdentifierToListIndex(path.Destination, true);
+        }
+
+        void btnApproval_Click(object sender, EventArgs e)
+        {
+            if (tbDescription.Text == string.Empty)
+            {
+                warningLabel1.ShowError(LocalizationStrings.validationDescriptionIsRequired);
+                return;
+            }
+            if (cbDestination.SelectedIndex == -1)
+            {
+                warningLabel1.ShowError(LocalizationStrings.validationDestinationIsRequired);
+                return;
+            }
+            Description = tbDescription.Text;
+            Destination = BasePath.ListIndexToPageIdentifier(cbDestination.SelectedIndex, true);
+            ClickedAdd = true;
+            Hide();
+        }
+
+        void btnCancel_Click(object sender, EventArgs e)
+        {
+            ClickedAdd = false;
+            Hide();
         }
     }
 }
