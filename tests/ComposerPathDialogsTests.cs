@@ -79,5 +79,60 @@ namespace Tests
             Assert.Equal("Walk on", dialog.Description);
             Assert.Equal(3, dialog.Destination);
         }
+
+        [Fact]
+        public void ItemDialogAsksForANameThenAddsAnItemThatLeadsToAPage()
+        {
+            ItemDialog dialog = new ItemDialog(Sample());
+            string error = null;
+            Use(dialog, form =>
+            {
+                Approve(form);
+                error = Error(form);
+                Field<TextBox>(form, "tbItemLabel").Text = "Lamp";
+                Field<TextBox>(form, "tbDescription").Text = "An oil lamp";
+                Field<CheckBox>(form, "ckbUsable").Checked = true;
+                Field<ComboBox>(form, "cbDestination").SelectedIndex = 2;
+            });
+
+            Assert.Equal("An item name is required.", error);
+            Assert.True(dialog.ClickedAdd);
+            Assert.Equal("Lamp An oil lamp 1", dialog.ItemLabel + " " + dialog.ItemDescription + " " + dialog.ItemUsageDestination);
+        }
+
+        [Fact]
+        public void ItemDialogEditsTheItemAndMakesItUnusable()
+        {
+            Book book = Sample();
+            ItemDialog dialog = new ItemDialog(book.Items[0], book);
+            string shown = null;
+            Use(dialog, form =>
+            {
+                shown = Field<TextBox>(form, "tbItemLabel").Text + " " + Field<TextBox>(form, "tbDescription").Text + " " + Field<ComboBox>(form, "cbDestination").Text;
+                Field<CheckBox>(form, "ckbUsable").Checked = false;
+            });
+
+            Assert.Equal("Key A brass key " + book[2].DisplayString, shown);
+            Assert.Equal("Key", dialog.ItemLabel);
+            Assert.Equal(-1, dialog.ItemUsageDestination);
+        }
+
+        [Fact]
+        public void PageNameDialogRenamesThePage()
+        {
+            Book book = Sample();
+            book[1].PageLabel = "Hall";
+            PageNameDialog dialog = new PageNameDialog(book[1]);
+            string shown = null;
+            Use(dialog, form =>
+            {
+                shown = Field<TextBox>(form, "tbPageLabel").Text;
+                Field<TextBox>(form, "tbPageLabel").Text = "Great hall";
+            });
+
+            Assert.Equal("Hall", shown);
+            Assert.True(dialog.ClickedAdd);
+            Assert.Equal("Great hall", dialog.PageLabel);
+        }
     }
 }
