@@ -134,5 +134,68 @@ namespace Tests
             Assert.True(dialog.ClickedAdd);
             Assert.Equal("Great hall", dialog.PageLabel);
         }
+
+        [Fact]
+        public void RulePathDialogAddsAnItemRule()
+        {
+            RulePathDialog dialog = new RulePathDialog(Sample());
+            Use(dialog, form =>
+            {
+                Field<TextBox>(form, "tbDescription").Text = "Unlock";
+                Field<ListBox>(form, "lstSubjects").SelectedIndex = 0;
+                Field<CheckBox>(form, "ckbHasItem").Checked = false;
+                Field<ComboBox>(form, "cbCorrect").SelectedIndex = 2;
+                Field<ComboBox>(form, "cbFailed").SelectedIndex = 4;
+                Field<CheckBox>(form, "ckbHide").Checked = false;
+            });
+
+            RulePath_ItemPosession rule = Assert.IsType<RulePath_ItemPosession>(dialog.RulePath);
+            Assert.Equal("Unlock Key False 1 3 False", string.Join(" ", rule.Display, rule.Item.ItemName, rule.HasItem, rule.CorrectDestination, rule.FailedDestination, rule.HideWhenRuleFailed));
+        }
+
+        [Fact]
+        public void RulePathDialogShowsABadExpressionsErrorThenAddsAVariableRule()
+        {
+            Book book = Sample();
+            string expected;
+            Assert.False(new DreamMathParser().ExpressionIsValid("#1+", book, out expected));
+            RulePathDialog dialog = new RulePathDialog(book);
+            string error = null;
+            Use(dialog, form =>
+            {
+                Field<TextBox>(form, "tbDescription").Text = "Pay";
+                Field<RadioButton>(form, "rbVariable").Checked = true;
+                Field<ListBox>(form, "lstSubjects").SelectedIndex = 0;
+                Field<ComboBox>(form, "cbOperator").SelectedItem = ">=";
+                Field<ComboBox>(form, "cbValue").Text = "#1+";
+                Field<ComboBox>(form, "cbCorrect").SelectedIndex = 2;
+                Field<ComboBox>(form, "cbFailed").SelectedIndex = 0;
+                Approve(form);
+                error = Error(form);
+                Field<ComboBox>(form, "cbValue").Text = "#1+2";
+            });
+
+            Assert.Equal(expected, error);
+            RulePath_VariableCheck rule = Assert.IsType<RulePath_VariableCheck>(dialog.RulePath);
+            Assert.Equal("Pay Gold >= #1+2 1 -2", string.Join(" ", rule.Display, rule.Variable.Name, rule.Operator, rule.Expression, rule.CorrectDestination, rule.FailedDestination));
+        }
+
+        [Fact]
+        public void RulePathDialogEditsASwitchRuleAndKeepsItsIndex()
+        {
+            Book book = Sample();
+            RulePath_VariableCheck old = new RulePath_VariableCheck { Display = "Open", Variable = book.Variables[1], Operator = "=", Expression = "On", CorrectDestination = 1, FailedDestination = 2, index = 3 };
+            RulePathDialog dialog = new RulePathDialog(book, old);
+            string shown = null;
+            Use(dialog, form =>
+            {
+                shown = Field<ListBox>(form, "lstSubjects").Text + " " + Field<ComboBox>(form, "cbValue").Text + " " + Field<ComboBox>(form, "cbFailed").Text;
+                Field<ComboBox>(form, "cbValue").SelectedIndex = 0;
+            });
+
+            Assert.Equal(book.Variables[1].StringDisplay + " On " + book[2].DisplayString, shown);
+            RulePath_VariableCheck rule = Assert.IsType<RulePath_VariableCheck>(dialog.RulePath);
+            Assert.Equal("Open Door = Off 1 2 3", string.Join(" ", rule.Display, rule.Variable.Name, rule.Operator, rule.Expression, rule.CorrectDestination, rule.FailedDestination, rule.index));
+        }
     }
 }
