@@ -197,5 +197,65 @@ namespace Tests
             RulePath_VariableCheck rule = Assert.IsType<RulePath_VariableCheck>(dialog.RulePath);
             Assert.Equal("Open Door = Off 1 2 3", string.Join(" ", rule.Display, rule.Variable.Name, rule.Operator, rule.Expression, rule.CorrectDestination, rule.FailedDestination, rule.index));
         }
+
+        static string Answers(OpenPath path)
+        {
+            return string.Join(", ", path.Answers.ConvertAll(answer => answer.AnswerString + " " + answer.Destination));
+        }
+
+        static void AddAnswer(Form form, string answer, int listIndex)
+        {
+            Field<TextBox>(form, "tbAnswer").Text = answer;
+            Field<ComboBox>(form, "cbAnswerDestination").SelectedIndex = listIndex;
+            Field<Button>(form, "btnAddAnswer").PerformClick();
+        }
+
+        [Fact]
+        public void OpenPathDialogAddsAPathWithItsAnswersAtTheNextIndex()
+        {
+            Book book = Sample();
+            book.CurrentPage.AddPath("Walk on", 1);
+            OpenPathDialog dialog = new OpenPathDialog(book);
+            string error = null;
+            Use(dialog, form =>
+            {
+                Field<TextBox>(form, "tbDescription").Text = "Say the word";
+                Field<ComboBox>(form, "cbDefault").SelectedIndex = 4;
+                AddAnswer(form, "Open", 2);
+                AddAnswer(form, "OPEN", 3);
+                error = Error(form);
+                AddAnswer(form, "Shut", 0);
+                AddAnswer(form, "Wait", 1);
+                Field<ListBox>(form, "lstAnswers").SelectedIndex = 2;
+                Field<Button>(form, "btnRemoveAnswer").PerformClick();
+            });
+
+            Assert.Equal("This answer already exists.", error);
+            Assert.True(dialog.ClickedAdd);
+            Assert.Equal("Say the word 3 1", dialog.OpenPath.Display + " " + dialog.OpenPath.DefaultDestination + " " + dialog.OpenPath.index);
+            Assert.Equal("Open 1, Shut -2", Answers(dialog.OpenPath));
+        }
+
+        [Fact]
+        public void OpenPathDialogEditsACopyOfThePath()
+        {
+            Book book = Sample();
+            OpenPath old = new OpenPath("Say the word", 3, 2);
+            old.AddAnswer("Open", 2);
+            OpenPathDialog dialog = new OpenPathDialog(old, book);
+            string shown = null;
+            Use(dialog, form =>
+            {
+                shown = Field<TextBox>(form, "tbDescription").Text + " " + Field<ComboBox>(form, "cbDefault").Text + " " + Field<ListBox>(form, "lstAnswers").Items[0];
+                Field<ListBox>(form, "lstAnswers").SelectedIndex = 0;
+                Field<Button>(form, "btnRemoveAnswer").PerformClick();
+                AddAnswer(form, "Close", 1);
+            });
+
+            Assert.Equal("Say the word " + book[3].DisplayString + " Open = 3", shown);
+            Assert.Equal("Say the word 3 2", dialog.OpenPath.Display + " " + dialog.OpenPath.DefaultDestination + " " + dialog.OpenPath.index);
+            Assert.Equal("Close 0", Answers(dialog.OpenPath));
+            Assert.Equal("Open 2", Answers(old));
+        }
     }
 }
