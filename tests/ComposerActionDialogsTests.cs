@@ -166,5 +166,51 @@ namespace Tests
             Assert.False(dialog.ClickedAdd);
             dialog.Dispose();
         }
+
+        [Fact]
+        public void ExportConfigDialogEditsTheBooksPhrasesSwitchesAndStyles()
+        {
+            Book book = Sample();
+            bool unsupportedEditable = true;
+            ExportConfigDialog dialog = new ExportConfigDialog(book);
+            Show(dialog, form =>
+            {
+                ListBox phrases = Find<ListBox>(form, "lstPhrases");
+                phrases.SelectedItem = book.ExportConfig.ExporterPhrases[ExporterPhrase.Phrases.RegularPath];
+                Find<TextBox>(form, "tbPhrase").Text = "Go [1] ([2])";
+                phrases.SelectedItem = book.ExportConfig.ExporterPhrases[ExporterPhrase.Phrases.OpenPath];
+                unsupportedEditable = Find<CheckBox>(form, "ckbIgnore").Enabled;
+                phrases.SelectedItem = book.ExportConfig.ExporterPhrases[ExporterPhrase.Phrases.CubeMark];
+                Find<CheckBox>(form, "ckbIgnore").Checked = true;
+                Find<CheckBox>(form, "ckbMixPages").Checked = !book.ExportConfig.MixPages;
+                Find<TextBox>(form, "tbCssTd").Text = "padding: 1px;";
+                Approve(form);
+            });
+
+            Assert.False(unsupportedEditable);
+            Assert.Equal("Go [1] ([2])", book.ExportConfig.ExporterPhrases[ExporterPhrase.Phrases.RegularPath].PhraseString);
+            Assert.True(book.ExportConfig.ExporterPhrases[ExporterPhrase.Phrases.CubeMark].IsPhraseIgnored);
+            Assert.False(book.ExportConfig.ExporterPhrases[ExporterPhrase.Phrases.RegularPath].IsPhraseIgnored);
+            Assert.Equal(!Sample().ExportConfig.MixPages, book.ExportConfig.MixPages);
+            Assert.Equal("padding: 1px;", book.ExportConfig.CssTd);
+            dialog.Dispose();
+        }
+
+        [Fact]
+        public void ExportConfigDialogCancelledLeavesTheBookAsItWas()
+        {
+            Book book = Sample();
+            ExportConfigDialog dialog = new ExportConfigDialog(book);
+            Show(dialog, form =>
+            {
+                Find<TextBox>(form, "tbPhrase").Text = "changed";
+                Find<TextBox>(form, "tbCssTd").Text = "changed";
+                Find<Button>(form, "btnCancel").PerformClick();
+            });
+
+            Assert.DoesNotContain(book.ExportConfig.ExporterPhrases.Values, p => p.PhraseString == "changed");
+            Assert.NotEqual("changed", book.ExportConfig.CssTd);
+            dialog.Dispose();
+        }
     }
 }
