@@ -222,6 +222,7 @@ namespace DreamPath_Storyteller
             if (WorkState == null)
             {
                 MessageBox.Show("No work state in use", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
             }
             // On the save page slot 4 (Button5) is always "New State". Slots 0 to 3 are existing
             // states, and choosing one overwrites it.
