@@ -182,6 +182,16 @@ namespace Tests
         }
 
         [Fact]
+        public void ARightToLeftBookIsShownRightToLeft()
+        {
+            SBook sample = ReaderBook.Sample();
+            sample.RTLText = true;
+            PlayBook book = new PlayBook(sample);
+            Assert.Equal(RightToLeft.Yes, book.RightToLeft);
+            book.Dispose();
+        }
+
+        [Fact]
         public void SaveStateSavesANewNameAndOverwritesAnExistingOne()
         {
             MainMenu menu = NewMenu(ReaderBook.Sample());
