@@ -355,7 +355,7 @@ public class RelatiosDialog : Form
                 {
                     foreach (ListViewItem listViewItem in lvRelations.Groups["PI"].Items)
                     {
-                        if (((RulePath_ItemPosession)(object)MyBook[pageInt].Paths[relationInt]).ItemIndex == MyBook.Items[int.Parse(listViewItem.SubItems[3].Text)].ItemIndex)
+                        if (((RulePath_ItemPosession)(object)MyBook[pageInt].Paths[relationInt]).ItemIndex == MyBook.Items[int.Parse(listViewItem.SubItems[3].Text) - 1].ItemIndex)
                         {
                             PosessionAction = ((RulePath_ItemPosession)(object)MyBook[pageInt].Paths[relationInt]).Item;
                             IsItem = false;

@@ -40,7 +40,7 @@ namespace BrareVo.Dialogs
             {
                 rbSwitch.Checked = true;
                 tbVarName.Text = Var.Name;
-                cbVarValue.SelectedIndex = ((UserVariable_Boolean)Var).Value ? 0 : 1;
+                cbVarValue.SelectedIndex = ((UserVariable_Boolean)Var).Value ? 1 : 0;
                 rbNumerical.Enabled = false;
             }
         }
