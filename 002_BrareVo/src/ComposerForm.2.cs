@@ -307,7 +307,7 @@ namespace BrareVo
         {
             if (e.KeyCode == Keys.Return)
             {
-                this.btnChangeVariable_Click(sender, e);
+                this.btnEditVariable_Click(sender, e);
             }
 
             if (e.KeyCode == Keys.Delete)
@@ -330,7 +330,7 @@ namespace BrareVo
         {
             if (e.KeyCode == Keys.Return)
             {
-                this.btnAddItem_Click(sender, e);
+                this.btnEditItem_Click(sender, e);
             }
 
             if (e.KeyCode == Keys.Delete)

@@ -40,9 +40,8 @@ namespace BrareVo
         // The text formatting buttons
         private void btnsText_Click(object sender, EventArgs e)
         {
-            // The button's Name is passed as the editor command, so each formatting button must be
-            // named after the action it triggers.
-            editor1.TextAction(((RibbonButton)sender).Name);
+            // Each formatting button's Tag holds the editor command it triggers.
+            editor1.TextAction((string)((RibbonButton)sender).Tag);
         }
         #endregion
 
@@ -714,8 +713,9 @@ namespace BrareVo
 
             if (result == DialogResult.Yes)
             {
-                // The new book replaces MyBook only if its properties dialog is confirmed, so
-                // cancelling leaves the open book untouched.
+                // The new book replaces MyBook only if its properties dialog is confirmed. Its
+                // constructor points the shared lists of actions and rule paths at it, so they are
+                // pointed at MyBook again below.
                 Book libBook = new Book(1);
                 bool DidntCancel = OpenPropertiesWindow(libBook, true);
 
@@ -729,6 +729,8 @@ namespace BrareVo
 
                     EmulateWebBroswerClick();
                 }
+                RulePath_ItemPosession.Items = PageAction.Items = MyBook.Items;
+                RulePath_VariableCheck.Variables = PageAction.Variables = MyBook.Variables;
             }
         }
 
@@ -845,20 +847,20 @@ namespace BrareVo
                     book.Title = PreferenceWindow.Title;
                     book.Author = PreferenceWindow.Author;
                     book.RTLText = PreferenceWindow.RTLText;
-                    if (MyBook.RTLText)
+                    if (book.RTLText)
                         editor1.TextAction("RTL");
                     else
                         editor1.TextAction("LTR");
+
+                    // Checked before ChangeNumberOfPages, while PagesNumber is still the old page
+                    // count, so a selected page that is about to be removed is left first.
+                    if (!IsNewBook && book.PagesNumber > PreferenceWindow.Pages && lstPages.SelectedIndex > PreferenceWindow.Pages - 1)
+                        lstPages.SelectedIndex = PreferenceWindow.Pages - 1;
 
                     book.ChangeNumberOfPages(PreferenceWindow.Pages);
 
                     if (!IsNewBook)
                     {
-                        // Checked after ChangeNumberOfPages has already run, so PagesNumber is the
-                        // new page count here.
-                        if (book.PagesNumber > PreferenceWindow.Pages && lstPages.SelectedIndex > PreferenceWindow.Pages - 1)
-                            lstPages.SelectedIndex = PreferenceWindow.Pages - 1;
-
                         book.FillPagesIn(lstPages, false);
 
                         book.FillItemsInListBox(lstItems);

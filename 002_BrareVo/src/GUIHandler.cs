@@ -15,6 +15,9 @@ namespace BrareVo
         {
             form.BackColor = Properties.Settings.Default.ThemeColorBackround;
             UpdateControlsTheming(form.Controls);
+            // Mono enables the windows a modal dialog disabled only when the dialog closes, so a
+            // dialog that ends by hiding is closed too.
+            form.VisibleChanged += delegate { if (!form.Visible && form.Modal) form.Close(); };
         }
 
         private static void UpdateControlsTheming(Control.ControlCollection controls)
