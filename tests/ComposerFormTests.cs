@@ -183,7 +183,7 @@ namespace Tests
                 }
                 finally { Environment.CurrentDirectory = working; }
 
-            for (int wait = 0; wait < 50 && !File.Exists(log); wait++)
+            for (int wait = 0; wait < 50 && !(File.Exists(log) && new FileInfo(log).Length > 0); wait++)
                 System.Threading.Thread.Sleep(100);
             string[] args = File.ReadAllText(log).Trim().Split('|');
             Assert.EndsWith(".dps", args[0]);
