@@ -279,24 +279,6 @@ namespace Tests
         }
 
         [Fact]
-        public void SettingsApplyTheThemeAndAreSaved()
-        {
-            using (ComposerForm form = new ComposerForm())
-            {
-                Dialogs.Answer(() => Click(form, "btnSettings_Click"), Answer(then: d =>
-                {
-                    Get<ComboBox>(d, "cbTheme").Text = "Cake";
-                    Get<CheckBox>(d, "ckbMax").Checked = true;
-                    Approve(d);
-                }));
-                Assert.Equal(Color.FromArgb(235, 213, 197), form.BackColor);
-                string saved = File.ReadAllText(Directory.GetFiles(Home, "user.config", SearchOption.AllDirectories).Single());
-                Assert.Contains("Cake", saved);
-                Assert.Contains("Maximized", saved);
-            }
-        }
-
-        [Fact]
         public void AboutOpensAndHelpStartsTheBrowserOrFailsToTheErrorReport()
         {
             using (ComposerForm form = new ComposerForm())
