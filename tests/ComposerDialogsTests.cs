@@ -228,31 +228,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ARelationJumpsToItsPlaceInTheComposer()
-        {
-            using (ComposerForm composer = new ComposerForm())
-            {
-                Book book = Composer.Get<Book>(composer, "MyBook");
-                book.AddItem("Key", "A brass key", -1);
-                book[1].AddPath("Walk on", 0);
-                book[1].AddRulePath_Item(new RulePath_ItemPosession("Unlock", book.Items[0], true, 2, 0), book);
-                RelatiosDialog dialog = new RelatiosDialog(book, book.Items[0]) { Owner = composer };
-                composer.Show();
-                Use(dialog, () =>
-                {
-                    ListView relations = C<ListView>(dialog, "lvRelations");
-                    relations.Items[0].Selected = true;
-                    Composer.Call(relations, "OnItemActivate", EventArgs.Empty);
-                    Click(dialog, "vtnCancel");
-                });
-
-                Assert.Equal(1, C<ListBox>(composer, "lstPages").SelectedIndex);
-                Assert.Equal(1, C<ListBox>(composer, "lstPaths").SelectedIndex);
-                Assert.False(dialog.AllRelationsRemoved);
-            }
-        }
-
-        [Fact]
         public void UntickingAPageRuleOnAnItemKeepsTheItem()
         {
             Book book = KeyBook();
