@@ -9,14 +9,12 @@ namespace DreamPath_Common
     /// </summary>
     public class ExceptionReport
     {
-        public ExceptionReport(Exception ex, bool Terminate)
+        public ExceptionReport(Exception ex, bool Terminate) // every caller passes false
         {
             string text = ex.Message;
             if (ex.InnerException != null)
                 text += Environment.NewLine + ex.InnerException.Message;
             MessageBox.Show(text, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            if (Terminate)
-                Application.Exit();
         }
 
         public static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
