@@ -273,7 +273,7 @@ namespace BrareVo.Localization.Forms {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Settings.
+        ///   Looks up a localized string similar to Files.
         /// </summary>
         internal static string panelSettings {
             get {
@@ -759,7 +759,7 @@ namespace BrareVo.Localization.Forms {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Book-player parser.
+        ///   Looks up a localized string similar to Pages.
         /// </summary>
         internal static string xpHeaderControl1 {
             get {
@@ -768,7 +768,7 @@ namespace BrareVo.Localization.Forms {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Page text editor.
+        ///   Looks up a localized string similar to Actions.
         /// </summary>
         internal static string xpHeaderControl2 {
             get {
@@ -777,7 +777,7 @@ namespace BrareVo.Localization.Forms {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Variable list..
+        ///   Looks up a localized string similar to Text.
         /// </summary>
         internal static string xpHeaderControl3 {
             get {
@@ -786,7 +786,7 @@ namespace BrareVo.Localization.Forms {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Current page path list.
+        ///   Looks up a localized string similar to Paths.
         /// </summary>
         internal static string xpHeaderControl4 {
             get {
@@ -795,7 +795,7 @@ namespace BrareVo.Localization.Forms {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Actions on current page.
+        ///   Looks up a localized string similar to Items.
         /// </summary>
         internal static string xpHeaderControl5 {
             get {
@@ -804,7 +804,7 @@ namespace BrareVo.Localization.Forms {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Items on current page.
+        ///   Looks up a localized string similar to Variables.
         /// </summary>
         internal static string xpHeaderControl6 {
             get {
