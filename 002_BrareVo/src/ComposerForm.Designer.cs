@@ -196,6 +196,7 @@ namespace BrareVo {
             this.UpdateControlsLocalization();
             this.UpdateControlsTheming();
             MyBook.ComposerDeserialization(out this.MyBook, Path);
+            this.editor1.TextAction(MyBook.RTLText ? "RTL" : "LTR");
             MyBook.FillItemsInListBox(this.lstItems);
             MyBook.FillVariablesInListBox(this.lstCustomVariables);
             MyBook.FillPagesIn(this.lstPages, false);
