@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -5,12 +6,12 @@ namespace ComposerComponents
 {
     /// <summary>
     /// A dialog's validation message. It stays hidden until ShowError, which shows the message at
-    /// ShownLeft, ShownTop with ShownWidth and makes the form FormExpand pixels taller the first
-    /// time, to give it room.
+    /// ShownLeft, ShownTop, wrapped within ShownWidth, and makes the form taller by the room the
+    /// label needs, at least FormExpand pixels.
     /// </summary>
     public class WarningLabel : Label
     {
-        private bool expanded;
+        private int expanded;
 
         public WarningLabel()
         {
@@ -27,13 +28,15 @@ namespace ComposerComponents
         {
             Text = message;
             AutoSize = false;
-            SetBounds(ShownLeft, ShownTop, ShownWidth, Height);
+            int height = Math.Max(Height, TextRenderer.MeasureText(message, Font, new Size(ShownWidth, 0), TextFormatFlags.WordBreak).Height);
+            SetBounds(ShownLeft, ShownTop, ShownWidth, height);
             Visible = true;
             BringToFront();
-            if (!expanded)
+            int room = Math.Max(FormExpand, height);
+            if (room > expanded)
             {
-                FindForm().Height += FormExpand;
-                expanded = true;
+                FindForm().Height += room - expanded;
+                expanded = room;
             }
         }
     }
