@@ -436,6 +436,7 @@ namespace BrareVo
                 vdwindow.Dispose();
 
                 MyBook.FillVariablesInListBox(lstCustomVariables);
+                MyBook.CurrentPage.FillActionsInListBox(lstActions);
                 Focus();
             }
         }
