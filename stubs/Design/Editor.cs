@@ -96,6 +96,8 @@ namespace Design
                 case "RTL": text.RightToLeft = RightToLeft.Yes; break;
                 case "LTR": text.RightToLeft = RightToLeft.No; break;
             }
+            // The typing goes on in the text, not on the button that gave the command.
+            text.Focus();
         }
 
         protected override void OnBackColorChanged(EventArgs e)
