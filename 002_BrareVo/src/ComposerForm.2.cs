@@ -41,7 +41,9 @@ namespace BrareVo
         private void popupMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             // Unboxes the clicked entry's Tag, so every non-separator entry built by MakeMenu must
-            // carry a popupActions value. A missing Tag throws here.
+            // carry a popupActions value. A missing Tag throws here. The menu is hidden first, so
+            // it is already closed while an entry's dialog or export runs.
+            this.popupMenu.Hide();
             switch ((popupActions)e.ClickedItem.Tag)
             {
                 case popupActions.MoveUp:
@@ -200,18 +202,13 @@ namespace BrareVo
                         }
                         break;
 
-                    // Each export hides the menu before calling into MyBook, so the menu is
-                    // already closed while the export runs.
                     case popupActions.ExportToDPS:
-                        this.popupMenu.Hide();
                         MyBook.ExportBook();
                         break;
                     case popupActions.ExportToSingleHTML:
-                        this.popupMenu.Hide();
                         MyBook.ExportBookToSingleHTML();
                         break;
                     case popupActions.ExportToMultiHTML:
-                        this.popupMenu.Hide();
                         MyBook.ExportBookToMultiHTML();
                         break;
                 case popupActions.DebugDPS:
