@@ -73,16 +73,27 @@ namespace Tests
         {
             VariableDialog dialog = new VariableDialog(new Book(2));
             string shown = null;
+            int grown = 0, buttonTop = 0;
+            Label label = C<Label>(dialog, "warningLabel1");
             Use(dialog, () =>
             {
+                int height = dialog.Height;
                 C<TextBox>(dialog, "tbVarName").Text = "Gold";
                 C<ComboBox>(dialog, "cbVarValue").Text = "12a";
                 Click(dialog, "btnApproval");
-                shown = C<Label>(dialog, "warningLabel1").Text;
+                shown = label.Text;
+                C<ComboBox>(dialog, "cbVarValue").Text = "999999";
+                Click(dialog, "btnApproval");
+                grown = dialog.Height - height;
+                buttonTop = dialog.PointToClient(C<Button>(dialog, "btnApproval").PointToScreen(Point.Empty)).Y;
             });
 
             Assert.False(dialog.ClickedAdd);
             Assert.Equal("The value is not valid.", shown);
+            // The longer limit message wraps within its width, above the buttons, in the room the form grew.
+            Assert.StartsWith("The value must be a whole number", label.Text);
+            Assert.InRange(label.Height, 2 * label.Font.Height, grown);
+            Assert.True(label.Bottom <= buttonTop);
         }
 
         [Fact]

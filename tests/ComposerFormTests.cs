@@ -37,12 +37,14 @@ namespace Tests
             Composer.Call(form, list + "_KeyDown", Get<ListBox>(form, list), new KeyEventArgs(keys));
         }
 
-        /// <summary>Right-clicks the first row of the list of a shown form and clicks the menu's entry.</summary>
+        /// <summary>Right-clicks the first row of the list of a shown form, which opens its menu, and clicks the menu's entry; the menu is closed then.</summary>
         static void Menu(ComposerForm form, string list, int entry)
         {
             Composer.Call(form, list + "_MouseDown", Get<ListBox>(form, list), new MouseEventArgs(MouseButtons.Right, 1, 2, 2, 0));
             ContextMenuStrip menu = Get<ContextMenuStrip>(form, "popupMenu");
+            menu.Show(Get<ListBox>(form, list), 2, 2);
             Composer.Call(form, "popupMenu_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items[entry]));
+            Assert.False(menu.Visible);
         }
 
         static Book Book(ComposerForm form) { return Get<Book>(form, "MyBook"); }
@@ -96,18 +98,25 @@ namespace Tests
         public void StartShowsANewThirtyPageBookOrOpensTheBookGiven()
         {
             string file = IOPath.Combine(Home, "start.dpc");
-            Book saved = new Book(3) { Title = "Saved" };
+            Book saved = new Book(3) { Title = "Saved", RTLText = true };
             saved[2].Display = "<P>Last</P>";
             saved.SelectedPage = 2;
             saved.ComposerSerialization(file);
 
             using (ComposerForm form = new ComposerForm())
+            {
                 Assert.Equal(30, Rows(form, "lstPages").Count);
+                // Each list's header and the file group name their own panel.
+                string[] headers = Enumerable.Range(1, 6).Select(n => Get<XPControlLib.XPHeaderControl>(form, "xpHeaderControl" + n).HeaderText).ToArray();
+                Assert.Equal(new[] { "Pages", "Actions", "Text", "Paths", "Items", "Variables" }, headers);
+                Assert.Equal("Files", Get<RibbonStyle.TabPanel>(form, "panelSettings").Caption);
+            }
             using (ComposerForm form = new ComposerForm(file))
             {
                 Assert.Equal("Saved", Book(form).Title);
                 Assert.Equal(3, Rows(form, "lstPages").Count);
                 Assert.Equal("<P>Last</P>", Get<Design.Editor>(form, "editor1").BodyHtml);
+                Assert.Equal(RightToLeft.Yes, Get<TextBox>(Get<Design.Editor>(form, "editor1"), "text").RightToLeft);
             }
         }
 
@@ -116,12 +125,16 @@ namespace Tests
         {
             using (ComposerForm form = new ComposerForm())
             {
+                form.Show();
                 TextBox text = Get<TextBox>(Get<Design.Editor>(form, "editor1"), "text");
                 text.Text = "Gold #1 now";
                 text.Select(5, 2);
                 Composer.Call(form, "btnsText_Click", Get<RibbonStyle.RibbonButton>(form, "btnTextInsertVariable"), EventArgs.Empty);
                 text.Select(0, 4);
+                Get<RibbonStyle.RibbonButton>(form, "btnTextBold").Focus();
                 Composer.Call(form, "btnsText_Click", Get<RibbonStyle.RibbonButton>(form, "btnTextBold"), EventArgs.Empty);
+                // The typing goes on in the text, not on the button.
+                Assert.True(text.Focused);
 
                 Get<ListBox>(form, "lstPages").SelectedIndex = 1;
                 Assert.Equal("<b>Gold</b> &lt;#1&gt; now", Book(form)[0].Display);
@@ -362,6 +375,7 @@ namespace Tests
                     Get<ComboBox>(d, "cbVarValue").Text = "5";
                     Approve(d);
                 }));
+                Book(form).CurrentPage.AddAction(new PageAction(PageAction.Action.NumEquals, Book(form).Variables[0], "1", 0));
                 string shown = null;
                 variables.SelectedIndex = 0;
                 Dialogs.Answer(() => Key(form, "lstCustomVariables", Keys.Enter), Answer(then: d =>
@@ -372,8 +386,7 @@ namespace Tests
                 }));
                 Assert.Equal("Gold", shown);
                 Assert.Equal("Coins", Book(form).Variables[0].Name);
-
-                Book(form).CurrentPage.AddAction(new PageAction(PageAction.Action.NumEquals, Book(form).Variables[0], "1", 0));
+                Assert.Contains("Coins", Rows(form, "lstActions").Single());
                 variables.SelectedIndex = 0;
                 Dialogs.Answer(() => Click(form, "btnRemoveVariable_Click"), Answer(then: d => Approve(d, "btnRemove")));
                 Assert.Empty(Book(form).Variables);
