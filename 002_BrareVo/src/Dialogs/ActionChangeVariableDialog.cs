@@ -43,19 +43,7 @@ namespace BrareVo.Dialogs
         {
             if (lstVariables.SelectedIndex == -1 || IsSwitch == (cbValue.DropDownStyle == ComboBoxStyle.DropDownList))
                 return;
-            cbValue.Items.Clear();
-            if (IsSwitch)
-            {
-                cbValue.Items.Add(Localization.Strings.LocalizationStrings.Off);
-                cbValue.Items.Add(Localization.Strings.LocalizationStrings.On);
-                cbValue.DropDownStyle = ComboBoxStyle.DropDownList;
-                cbValue.SelectedIndex = 0;
-            }
-            else
-            {
-                cbValue.DropDownStyle = ComboBoxStyle.Simple;
-                cbValue.Text = string.Empty;
-            }
+            GUIHandler.FillValueChoices(cbValue, IsSwitch);
         }
         void btnApproval_Click(object sender, EventArgs e)
         {

@@ -80,20 +80,9 @@ namespace BrareVo.Dialogs
             cbOperator.Enabled = !IsSwitch;
             if (IsSwitch == (cbValue.DropDownStyle == ComboBoxStyle.DropDownList))
                 return;
-            cbValue.Items.Clear();
             if (IsSwitch)
-            {
                 cbOperator.SelectedIndex = 0;
-                cbValue.Items.Add(Localization.Strings.LocalizationStrings.Off);
-                cbValue.Items.Add(Localization.Strings.LocalizationStrings.On);
-                cbValue.DropDownStyle = ComboBoxStyle.DropDownList;
-                cbValue.SelectedIndex = 0;
-            }
-            else
-            {
-                cbValue.DropDownStyle = ComboBoxStyle.Simple;
-                cbValue.Text = string.Empty;
-            }
+            GUIHandler.FillValueChoices(cbValue, IsSwitch);
         }
         void btnApproval_Click(object sender, EventArgs e)
         {
