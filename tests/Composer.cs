@@ -18,5 +18,10 @@ namespace Tests
         {
             return (T)target.GetType().GetField(field, Any).GetValue(target);
         }
+
+        public static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, Any).SetValue(target, value);
+        }
     }
 }

@@ -326,6 +326,12 @@ namespace Tests
                 Menu(form, "lstPaths", 10);
                 Assert.Equal(new[] { "A" }, page.Paths.Select(p => p.Display));
                 Assert.Single(Rows(form, "lstPaths"));
+                // A copied path pasted twice gives two paths of their own.
+                Composer.Set(form, "DreamClipBoard", new BraneTec.Path("C", 3, 0));
+                Composer.Call(form, "PastePath");
+                Composer.Call(form, "PastePath");
+                Assert.NotSame(page.Paths[1], page.Paths[2]);
+                Assert.Equal(new[] { 0, 1, 2 }, page.Paths.Select(p => p.index));
             }
         }
 

@@ -270,9 +270,10 @@ namespace BrareVo
 
         private void PastePath()
         {
-            // Only path kinds are pasted here. Anything else on the clipboard is ignored.
+            // Only path kinds are pasted here. Anything else on the clipboard is ignored. Each paste
+            // adds a clone, so pasted paths do not share state with each other or the copied path.
             if (DreamClipBoard is Path || DreamClipBoard is RulePath_ItemPosession || DreamClipBoard is RulePath_VariableCheck || DreamClipBoard is OpenPath)
-                MyBook.CurrentPage.AddPath(DreamClipBoard as BasePath, MyBook.CurrentPage.Paths.Count);
+                MyBook.CurrentPage.AddPath((DreamClipBoard as BasePath).Clone() as BasePath, MyBook.CurrentPage.Paths.Count);
         }
         #endregion
         #endregion
