@@ -1765,7 +1765,7 @@ namespace BrareVo {
                 this.tabPage,
                 this.tabGlobal});
             this.tabStrip1.Name = "tabStrip1";
-            this.tabStrip1.SelectedTab = this.tabGlobal;
+            this.tabStrip1.SelectedTab = this.tabBook;
             this.tabStrip1.ShowItemToolTips = false;
             this.tabStrip1.TabOverlap = 0;
             resources.ApplyResources(this.tabBook, "tabBook");
@@ -1900,7 +1900,7 @@ namespace BrareVo {
             this.tableLayoutCenter.Controls.Add(this.xpHeaderControl4, 0, 2);
             this.tableLayoutCenter.Controls.Add(this.lstPaths, 0, 3);
             this.tableLayoutCenter.Controls.Add(this.xpHeaderControl3, 0, 0);
-            this.tableLayoutCenter.Controls.Add(this.editor1, 0, 0);
+            this.tableLayoutCenter.Controls.Add(this.editor1, 0, 1);
             this.tableLayoutCenter.Name = "tableLayoutCenter";
             this.xpHeaderControl4.AnimateHeader = false;
             this.xpHeaderControl4.BackgroundGradientAngle = 65F;

@@ -587,12 +587,12 @@ namespace BrareVo
         #region Useful Events
 
         /// <summary>
-        /// Sends a synthetic pair of messages to lstItems at one pixel in from its Left and Top.
-        /// Those two values are measured in the parent's coordinates.
+        /// Sends a synthetic pair of messages to lstItems at one pixel in from its top-left corner.
+        /// The messages take the point in the list's own client coordinates.
         /// </summary>
         private void EmulateWebBroswerClick()
         {
-            Point pos = new Point(this.lstItems.Left + 1, this.lstItems.Top + 1);
+            Point pos = new Point(1, 1);
             int posx = pos.X;
             int posy = pos.Y;
             IntPtr hWnd = this.lstItems.Handle;
