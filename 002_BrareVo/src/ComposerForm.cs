@@ -879,7 +879,10 @@ namespace BrareVo
                 return true;
             }
             else
+            {
+                PreferenceWindow.Dispose();
                 return false;
+            }
         }
 
         //Exporter Configuration button
@@ -905,6 +908,7 @@ namespace BrareVo
             // Shell execution lets the system open the address with its default handler.
             p.StartInfo.UseShellExecute = true;
             p.Start();
+            p.Dispose();
         }
 
         private void btnSettings_Click(object sender, EventArgs e)
