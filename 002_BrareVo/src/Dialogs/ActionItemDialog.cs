@@ -74,9 +74,9 @@ namespace BrareVo.Dialogs {
                 return;
             }
             int amount;
-            // Any text int.TryParse accepts passes here, including negative numbers, but the typed
-            // text is what gets stored as the subject string.
-            if (!int.TryParse(this.tbAmount.Text, out amount)) {
+            // Only a whole number above zero passes here, but the typed text is what gets stored as
+            // the subject string.
+            if (!int.TryParse(this.tbAmount.Text, out amount) || amount < 1) {
                 this.warningLabel1.ShowError(Localization.Strings.LocalizationStrings.validationAmountIsInteger);
                 return;
             }
