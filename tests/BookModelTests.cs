@@ -130,6 +130,11 @@ namespace Tests
         {
             Book book = Sample();
             book.ExportConfig.HyperlinkedPaths = true;
+            for (int i = 4; i <= 12; i++)
+                book.AddVariable("V" + i, i);
+            book[0].Actions[1].SubjectString = "#1+#12";
+            book.ExportConfig.ExporterPhrases[ExporterPhrase.Phrases.ConditionNumVarEqual].IsPhraseIgnored = true;
+            book[1].AddRulePath_Var(new RulePath_VariableCheck { Display = "Enter", Variable = book.Variables[1], Operator = "=", Expression = "On", CorrectDestination = 2, FailedDestination = 3 }, book);
             string file = IOPath.Combine(ReaderBook.TempFolder(), "tale.html");
 
             book.ExportBookToSingleHTML(file);
@@ -141,6 +146,8 @@ namespace Tests
             Assert.Contains("<a href=\"#4\">Pay a coin (if Coin is in your posession move to paragraph 4)</a>", html);
             Assert.Contains("Go back (paragraph 'previous paragraph')", html);
             Assert.Contains("Add 2 Key to your inventory. (When using this item turn to paragraph 3)", html);
+            Assert.Contains("Luck is changed to Gold+V12", html);
+            Assert.Contains("<a href=\"#3\">Enter (if Door is on move to paragraph 3)</a>", html);
             Assert.Contains(".Action { " + book.ExportConfig.CssAction + " }", html);
             Assert.DoesNotContain("<!--", html);
         }

@@ -746,7 +746,8 @@ namespace BraneTec
 
                 if (!Cconfig.IsPhraseIgnored)
                 {
-                    if (NumConditionToPhrase(path2.Operator, path2.Expression, path2.Variable.Name) != string.Empty)
+                    if ((path2.Variable is UserVariable_Numercial ? NumConditionToPhrase(path2.Operator, path2.Expression, path2.Variable.Name)
+                        : BoolConditionToPhrase(path2.Expression, path2.Variable.Name)) != string.Empty)
                     {
                         Destination = GetFinalDestination(path2.CorrectDestination);
                         Phrase = Cconfig.PhraseString;
@@ -943,9 +944,10 @@ namespace BraneTec
                 // the end of the list throws. Example: "#2+5" with Variables[1] named Gold gives
                 // "Gold+5".
                 TranslatedVar = Composer_Book.Variables[Index - 1].Name;
-                // Replace changes every occurrence of the matched text at once. A later match with
-                // the same text then finds nothing left to replace.
-                EquationString = EquationString.Replace(matchedVar.Value, TranslatedVar);
+                // Replace changes every occurrence of the matched text at once, but not the start of
+                // a longer number ("#1" leaves "#12"). A later match with the same text then finds
+                // nothing left to replace.
+                EquationString = Regex.Replace(EquationString, matchedVar.Value + @"(?!\d)", m => TranslatedVar);
             }
             // When the cube mark phrase is ignored, "@n" markers stay in the text as written.
             if (!Composer_Book.ExportConfig.ExporterPhrases[ExporterPhrase.Phrases.CubeMark].IsPhraseIgnored)
@@ -958,7 +960,7 @@ namespace BraneTec
                     // The cube phrase receives only the number, e.g. "@3" puts 3 into its [1]
                     // slot. No variable is looked up.
                     TranslatedVar = TranslatedVar.Replace("[1]", Index.ToString());
-                    EquationString = EquationString.Replace(matchedVar.Value, TranslatedVar);
+                    EquationString = Regex.Replace(EquationString, matchedVar.Value + @"(?!\d)", m => TranslatedVar);
 
                 }
             }
