@@ -62,6 +62,19 @@ namespace Tests
             return lines;
         }
 
+        /// <summary>Opens the file through the book's open dialog; the captions of the windows shown are added to shown.</summary>
+        static Book Open(Book book, string file, List<string> shown)
+        {
+            Book opened = null;
+            shown.AddRange(Dialogs.Answer(() => book.OpenBook(out opened), form =>
+            {
+                if (form.Text != "Open") { form.Close(); return; }
+                form.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == string.Empty).Text = file;
+                form.AcceptButton.PerformClick();
+            }));
+            return opened;
+        }
+
         [Fact]
         public void SavedBookOpensTheSame()
         {
@@ -77,6 +90,15 @@ namespace Tests
             Assert.Equal(written, Lines(opened));
             Assert.Equal("color: red;", opened.ExportConfig.CssBody);
             Assert.Equal(Enum.GetValues(typeof(ExporterPhrase.Phrases)).Length, opened.ExportConfig.ExporterPhrases.Count);
+
+            // A book of the first version is brought up to date once, on opening.
+            book.SchemaVersion = "Bunny - 1.0.0.0";
+            book.ComposerSerialization(file);
+            opened = Open(book, file, new List<string>());
+            Assert.Equal("Bunny - 1.1.0.0", opened.SchemaVersion);
+            opened.Items[0].Destination = 2;
+            opened.ComposerSerialization(file);
+            Assert.Equal(2, Open(opened, file, new List<string>()).Items[0].Destination);
         }
 
         [Fact]
@@ -93,6 +115,12 @@ namespace Tests
             opened = new Book(1);
             Assert.Equal(new[] { "Error" }, Dialogs.Answer(() => opened.ComposerDeserialization(out opened, other)));
             Assert.Null(opened);
+
+            Book current = Sample();
+            List<string> shown = new List<string>();
+            Assert.Same(current, Open(current, other, shown));
+            Assert.Equal(new[] { "Open", "Error" }, shown);
+            Assert.Equal("Luck", ((RulePath_VariableCheck)current[0].Paths[2]).Variable.Name);
         }
 
         [Fact]

@@ -153,6 +153,9 @@ namespace BraneTec
                 try
                 {
                     ComposerDeserialization(out NewBook, fileOF.FileName);
+                    // UNSUPPORTED VERSION: the refusal was already shown, the current book stays.
+                    if (NewBook == null)
+                        NewBook = this;
                 }
                 // WRONG FILE FORMAT.
                 catch
@@ -165,6 +168,10 @@ namespace BraneTec
             {
                 NewBook = this;             
             }
+            // A refused file may have pointed the shared lists of actions and rule paths at its
+            // own book, so they are pointed at the book that is kept.
+            RulePath_ItemPosession.Items = PageAction.Items = NewBook.Items;
+            RulePath_VariableCheck.Variables = PageAction.Variables = NewBook.Variables;
             // Performining updates that are required for certain versions.
             NewBook.SchemaVersionUpadte();
         }
@@ -1131,7 +1138,7 @@ namespace BraneTec
 
                 RTLText = false;
 
-                this.SchemaVersion.Replace("1.0.0.0", "1.1.0.0");
+                this.SchemaVersion = this.SchemaVersion.Replace("1.0.0.0", "1.1.0.0");
                 this.SchemaVersion.Replace("1.1.0.0", "1.2.0.0");
             }
         }
