@@ -202,14 +202,22 @@ namespace Tests
             Book book = Sample();
             RulePath_VariableCheck pay = (RulePath_VariableCheck)book[0].Paths[2];
             RulePath_ItemPosession coin = (RulePath_ItemPosession)book[1].Paths[1];
+            for (int i = 4; i <= 12; i++)
+                book.AddVariable("V" + i, i);
+            book[1].AddAction(new PageAction(PageAction.Action.NumEquals, book.Variables[11], "#12+1", 0));
+            List<int[]> actions, paths;
+            Assert.True(book.FindVarRelations(0, out actions, out paths));
+            Assert.Equal(new[] { "0 1", "0 2" }, actions.Select(r => r[0] + " " + r[1]));
 
-            pay.Expression = "#3-#2";
+            pay.Expression = "#3-#2+#1";
+            book[0].Actions[1].SubjectString = "#3+#2+#1";
             book.RemoveVariable(0);
             Assert.Equal("<P>Gold &lt;#REMOVED&gt;, luck &lt;#2&gt; &lt;+luck&gt;</P>", book[0].Display);
             Assert.Equal(1, pay.VarIndex);
-            Assert.Equal("#2-#1", pay.Expression);
+            Assert.Equal("#2-#1+#1", pay.Expression);
             Assert.Equal(new[] { 1, 1 }, new[] { book[0].Actions[1].SubjectIndex, book[0].Actions[2].SubjectIndex });
-            Assert.Equal("#2+#1", book[0].Actions[1].SubjectString);
+            Assert.Equal("#2+#1+#1", book[0].Actions[1].SubjectString);
+            Assert.Equal("#11+1", book[1].Actions[2].SubjectString);
             Assert.Equal("Luck <#2>", book[0].Actions[2].SubjectString3);
             Assert.Equal(1, coin.ItemIndex);
 

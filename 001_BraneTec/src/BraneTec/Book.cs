@@ -884,7 +884,7 @@ namespace BraneTec
                     if (act.IsVariableHandling())
                     {
                         utmp = act.Subject as UserVariable;
-                        if (utmp.index == VarIndex || Regex.Match(act.SubjectString, "#" + Var_Index_IfPlusOne.ToString()).Success)
+                        if (utmp.index == VarIndex || Regex.Match(act.SubjectString, "#" + Var_Index_IfPlusOne.ToString() + @"(?!\d)").Success)
                             VarActionRelation.Add(new int[2] { pt.Index, act.index });
                     }
                 }
@@ -894,7 +894,7 @@ namespace BraneTec
                     if (RPVtmp != null)
                     {
                         Var_Index_IfPlusOne = VarIndex + 1;
-                        if (RPVtmp.Variable.index == VarIndex || Regex.Match(RPVtmp.Expression, "#" + Var_Index_IfPlusOne.ToString()).Success)
+                        if (RPVtmp.Variable.index == VarIndex || Regex.Match(RPVtmp.Expression, "#" + Var_Index_IfPlusOne.ToString() + @"(?!\d)").Success)
                             VarPathRelation.Add(new int[2] { pt.Index, RPVtmp.index });
                     }
                 }
