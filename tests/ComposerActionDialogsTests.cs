@@ -165,6 +165,17 @@ namespace Tests
             Assert.Contains("loop", shown);
             Assert.False(dialog.ClickedAdd);
             dialog.Dispose();
+
+            // The same tag named twice is no loop.
+            dialog = new ActionDynamicTextDialog(book);
+            Show(dialog, form =>
+            {
+                Find<TextBox>(form, "tbTag").Text = "c";
+                Find<TextBox>(form, "tbText").Text = "<+a> and <+a>";
+                Approve(form);
+            });
+            Assert.True(dialog.ClickedAdd);
+            dialog.Dispose();
         }
 
         [Fact]

@@ -366,9 +366,9 @@ namespace BraneTec
 
 		public Boolean DynamicTextActionCauseLoop( PageAction Action, List<String> ForbiddenTagList )
 		{
-			// tempList is the caller's list, not a copy; every tag visited is added to it and
-			// stays there after return.
-			List<String> tempList = ForbiddenTagList;
+			// tempList is a copy of the caller's list, so it holds only the tags on the chain that
+			// led here; a tag reached again along another branch is no loop.
+			List<String> tempList = new List<String>( ForbiddenTagList );
 			List<String> newTags = new List<String>();
 
 			tempList.Add( Action.SubjectString2 );
