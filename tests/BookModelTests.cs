@@ -62,6 +62,19 @@ namespace Tests
             return lines;
         }
 
+        /// <summary>Opens the file through the book's open dialog; the captions of the windows shown are added to shown.</summary>
+        static Book Open(Book book, string file, List<string> shown)
+        {
+            Book opened = null;
+            shown.AddRange(Dialogs.Answer(() => book.OpenBook(out opened), form =>
+            {
+                if (form.Text != "Open") { form.Close(); return; }
+                form.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == string.Empty).Text = file;
+                form.AcceptButton.PerformClick();
+            }));
+            return opened;
+        }
+
         [Fact]
         public void SavedBookOpensTheSame()
         {
@@ -77,6 +90,15 @@ namespace Tests
             Assert.Equal(written, Lines(opened));
             Assert.Equal("color: red;", opened.ExportConfig.CssBody);
             Assert.Equal(Enum.GetValues(typeof(ExporterPhrase.Phrases)).Length, opened.ExportConfig.ExporterPhrases.Count);
+
+            // A book of the first version is brought up to date once, on opening.
+            book.SchemaVersion = "Bunny - 1.0.0.0";
+            book.ComposerSerialization(file);
+            opened = Open(book, file, new List<string>());
+            Assert.Equal("Bunny - 1.1.0.0", opened.SchemaVersion);
+            opened.Items[0].Destination = 2;
+            opened.ComposerSerialization(file);
+            Assert.Equal(2, Open(opened, file, new List<string>()).Items[0].Destination);
         }
 
         [Fact]
@@ -93,6 +115,12 @@ namespace Tests
             opened = new Book(1);
             Assert.Equal(new[] { "Error" }, Dialogs.Answer(() => opened.ComposerDeserialization(out opened, other)));
             Assert.Null(opened);
+
+            Book current = Sample();
+            List<string> shown = new List<string>();
+            Assert.Same(current, Open(current, other, shown));
+            Assert.Equal(new[] { "Open", "Error" }, shown);
+            Assert.Equal("Luck", ((RulePath_VariableCheck)current[0].Paths[2]).Variable.Name);
         }
 
         [Fact]
@@ -130,6 +158,11 @@ namespace Tests
         {
             Book book = Sample();
             book.ExportConfig.HyperlinkedPaths = true;
+            for (int i = 4; i <= 12; i++)
+                book.AddVariable("V" + i, i);
+            book[0].Actions[1].SubjectString = "#1+#12";
+            book.ExportConfig.ExporterPhrases[ExporterPhrase.Phrases.ConditionNumVarEqual].IsPhraseIgnored = true;
+            book[1].AddRulePath_Var(new RulePath_VariableCheck { Display = "Enter", Variable = book.Variables[1], Operator = "=", Expression = "On", CorrectDestination = 2, FailedDestination = 3 }, book);
             string file = IOPath.Combine(ReaderBook.TempFolder(), "tale.html");
 
             book.ExportBookToSingleHTML(file);
@@ -141,6 +174,8 @@ namespace Tests
             Assert.Contains("<a href=\"#4\">Pay a coin (if Coin is in your posession move to paragraph 4)</a>", html);
             Assert.Contains("Go back (paragraph 'previous paragraph')", html);
             Assert.Contains("Add 2 Key to your inventory. (When using this item turn to paragraph 3)", html);
+            Assert.Contains("Luck is changed to Gold+V12", html);
+            Assert.Contains("<a href=\"#3\">Enter (if Door is on move to paragraph 3)</a>", html);
             Assert.Contains(".Action { " + book.ExportConfig.CssAction + " }", html);
             Assert.DoesNotContain("<!--", html);
         }
@@ -167,14 +202,22 @@ namespace Tests
             Book book = Sample();
             RulePath_VariableCheck pay = (RulePath_VariableCheck)book[0].Paths[2];
             RulePath_ItemPosession coin = (RulePath_ItemPosession)book[1].Paths[1];
+            for (int i = 4; i <= 12; i++)
+                book.AddVariable("V" + i, i);
+            book[1].AddAction(new PageAction(PageAction.Action.NumEquals, book.Variables[11], "#12+1", 0));
+            List<int[]> actions, paths;
+            Assert.True(book.FindVarRelations(0, out actions, out paths));
+            Assert.Equal(new[] { "0 1", "0 2" }, actions.Select(r => r[0] + " " + r[1]));
 
-            pay.Expression = "#3-#2";
+            pay.Expression = "#3-#2+#1";
+            book[0].Actions[1].SubjectString = "#3+#2+#1";
             book.RemoveVariable(0);
             Assert.Equal("<P>Gold &lt;#REMOVED&gt;, luck &lt;#2&gt; &lt;+luck&gt;</P>", book[0].Display);
             Assert.Equal(1, pay.VarIndex);
-            Assert.Equal("#2-#1", pay.Expression);
+            Assert.Equal("#2-#1+#1", pay.Expression);
             Assert.Equal(new[] { 1, 1 }, new[] { book[0].Actions[1].SubjectIndex, book[0].Actions[2].SubjectIndex });
-            Assert.Equal("#2+#1", book[0].Actions[1].SubjectString);
+            Assert.Equal("#2+#1+#1", book[0].Actions[1].SubjectString);
+            Assert.Equal("#11+1", book[1].Actions[2].SubjectString);
             Assert.Equal("Luck <#2>", book[0].Actions[2].SubjectString3);
             Assert.Equal(1, coin.ItemIndex);
 

@@ -153,6 +153,9 @@ namespace BraneTec
                 try
                 {
                     ComposerDeserialization(out NewBook, fileOF.FileName);
+                    // UNSUPPORTED VERSION: the refusal was already shown, the current book stays.
+                    if (NewBook == null)
+                        NewBook = this;
                 }
                 // WRONG FILE FORMAT.
                 catch
@@ -165,6 +168,10 @@ namespace BraneTec
             {
                 NewBook = this;             
             }
+            // A refused file may have pointed the shared lists of actions and rule paths at its
+            // own book, so they are pointed at the book that is kept.
+            RulePath_ItemPosession.Items = PageAction.Items = NewBook.Items;
+            RulePath_VariableCheck.Variables = PageAction.Variables = NewBook.Variables;
             // Performining updates that are required for certain versions.
             NewBook.SchemaVersionUpadte();
         }
@@ -877,7 +884,7 @@ namespace BraneTec
                     if (act.IsVariableHandling())
                     {
                         utmp = act.Subject as UserVariable;
-                        if (utmp.index == VarIndex || Regex.Match(act.SubjectString, "#" + Var_Index_IfPlusOne.ToString()).Success)
+                        if (utmp.index == VarIndex || Regex.Match(act.SubjectString, "#" + Var_Index_IfPlusOne.ToString() + @"(?!\d)").Success)
                             VarActionRelation.Add(new int[2] { pt.Index, act.index });
                     }
                 }
@@ -887,7 +894,7 @@ namespace BraneTec
                     if (RPVtmp != null)
                     {
                         Var_Index_IfPlusOne = VarIndex + 1;
-                        if (RPVtmp.Variable.index == VarIndex || Regex.Match(RPVtmp.Expression, "#" + Var_Index_IfPlusOne.ToString()).Success)
+                        if (RPVtmp.Variable.index == VarIndex || Regex.Match(RPVtmp.Expression, "#" + Var_Index_IfPlusOne.ToString() + @"(?!\d)").Success)
                             VarPathRelation.Add(new int[2] { pt.Index, RPVtmp.index });
                     }
                 }
@@ -1131,7 +1138,7 @@ namespace BraneTec
 
                 RTLText = false;
 
-                this.SchemaVersion.Replace("1.0.0.0", "1.1.0.0");
+                this.SchemaVersion = this.SchemaVersion.Replace("1.0.0.0", "1.1.0.0");
                 this.SchemaVersion.Replace("1.1.0.0", "1.2.0.0");
             }
         }
