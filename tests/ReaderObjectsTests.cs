@@ -141,6 +141,16 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void LinkListTakesAClickWhenNobodyListens()
+        {
+            LinkList list = new LinkList();
+            list.LateConstructor();
+            list.AddLink("First", 0);
+            LinkLabel label = (LinkLabel)list.Controls[0];
+            Composer.Call(label, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(label.Links[0]));
+        }
+
         [Theory]
         [InlineData("2+3*4", 14)]
         [InlineData("(2+3)*4", 20)]

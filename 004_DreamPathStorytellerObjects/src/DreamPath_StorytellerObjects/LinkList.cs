@@ -120,7 +120,7 @@ namespace DreamPath_StorytellerObjects
         private void Label_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The sender is the clicked label, so handlers read the link's Tag from it.
-            LinkClicked(sender, e);
+            LinkClicked?.Invoke(sender, e);
         }
 
         /// <summary>
