@@ -121,6 +121,7 @@ namespace Tests
             Assert.Equal(1, loaded.CurrentPage);
             Assert.Equal(0, loaded.PreviousPage);
             Assert.Equal(2, loaded.Inventory[0].Count);
+            Assert.Equal(2, ((SRulePath_ItemPosession)book[0].Paths[1]).Item.Count);
             Assert.Equal(11, loaded.Variables[0].IntValue());
             Assert.Equal("On", loaded.Variables[1].StringValue());
         }

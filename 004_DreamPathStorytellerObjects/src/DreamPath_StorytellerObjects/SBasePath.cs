@@ -125,8 +125,9 @@ namespace DreamPath_StorytellerObjects
     public class SRulePath_ItemPosession : SRulePath
     {
         /// <summary>
-        /// Set by the State constructor to its inventory and shared by every item path. Item
-        /// indexes it by ItemIndex, so ItemIndex must be the item's position in that list.
+        /// Set by the State constructor, and by StateDeserialization for a loaded state, to that
+        /// state's inventory and shared by every item path. Item indexes it by ItemIndex, so
+        /// ItemIndex must be the item's position in that list.
         /// </summary>
         public static List<SInventoryItem> Items;
 

@@ -200,8 +200,8 @@ namespace DreamPath_StorytellerObjects
         {
             XmlSerializer desser = new
                 XmlSerializer(typeof(State));
-            // State(Book) runs first, so its rebinding of the static item list takes effect even
-            // though the result is then replaced.
+            // State(Book) runs first, so the loaded inventory and variables find the book's items
+            // and variables. The item paths are bound to the loaded inventory once it is accepted.
             NewState = new State(Book);
             try
             {
@@ -220,6 +220,8 @@ namespace DreamPath_StorytellerObjects
                 NewState = null;
                 return;
             }
+
+            SRulePath_ItemPosession.Items = NewState.Inventory;
         }
         #endregion
 
