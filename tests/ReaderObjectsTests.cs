@@ -38,6 +38,17 @@ namespace Tests
         }
 
         [Fact]
+        public void OpeningAnOldBookUpgradesIt()
+        {
+            SBook old = ReaderBook.Sample();
+            old.SchemaVersion = "Toad - 1.0.0.0";
+            SBook book;
+            new SBook().OpenBook(out book, ReaderBook.WriteDps(old, ReaderBook.TempFolder()));
+            Assert.Equal("Toad - 1.1.0.0", book.SchemaVersion);
+            Assert.Equal(-1, book.Items[0].Destination);
+        }
+
+        [Fact]
         public void ImportingTheSameBookTwiceIsRefused()
         {
             ReaderBook.NewLibrary();

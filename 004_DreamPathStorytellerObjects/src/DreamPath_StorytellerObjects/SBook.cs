@@ -137,7 +137,7 @@ namespace DreamPath_StorytellerObjects
                 }
                 RTLText = false;
 
-                SchemaVersion.Replace("1.0.0.0", "1.1.0.0");
+                SchemaVersion = SchemaVersion.Replace("1.0.0.0", "1.1.0.0");
                 SchemaVersion.Replace("1.1.0.0", "1.2.0.0");
             }
         }
