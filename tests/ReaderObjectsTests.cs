@@ -49,6 +49,24 @@ namespace Tests
         }
 
         [Fact]
+        public void AFailedOpenLeavesTheBookInPlayWorking()
+        {
+            string folder = ReaderBook.TempFolder();
+            SBook book, other;
+            new SBook().OpenBook(out book, ReaderBook.WriteDps(ReaderBook.Sample(), folder));
+            State state = new State(book);
+            string bad = Path.Combine(folder, "bad.dps");
+            DreamPath_Common.Prot.EncryptTextToFile("<?xml version=\"1.0\"?><SBook><Pages><SPage>", bad, new byte[32], new byte[16]);
+
+            Dialogs.Answer(() => Assert.ThrowsAny<System.Exception>(() => book.StorytellerDeserialization(out other, bad)));
+            Assert.Equal("Gold", ((SRulePath_VariableCheck)book[1].Paths[1]).Variable.Name);
+            // The reader's menu opens into a new book
+            Dialogs.Answer(() => Assert.ThrowsAny<System.Exception>(() => new SBook().OpenBook(out other, bad)));
+            Assert.False(book[1].Paths[1].IsShown(state));
+            Assert.True(book[0].Paths[2].IsShown(state));
+        }
+
+        [Fact]
         public void ImportingTheSameBookTwiceIsRefused()
         {
             ReaderBook.NewLibrary();

@@ -269,8 +269,8 @@ namespace DreamPath_StorytellerObjects
     public class SRulePath_VariableCheck : SRulePath
     {
         /// <summary>
-        /// Set by the SBook constructor to the book's variable definitions. Variable indexes it by
-        /// VarIndex.
+        /// Set by the SBook constructor to the book's variable definitions, and back to the opening
+        /// book's after a failed load. Variable indexes it by VarIndex; IsShown reads the state.
         /// </summary>
         public static List<SUserVariable> Variables;
 
@@ -363,7 +363,7 @@ namespace DreamPath_StorytellerObjects
                 return false;
 
             //case for Boolean
-            if (Variable is SUserVariable_Boolean)
+            if (state.Variables[VarIndex] is SStoredVariable_Boolean)
                 if (HideWhenRuleFailed && (state.Variables[VarIndex].StringValue() != Expression))
                     return false;
                 else 

@@ -168,6 +168,11 @@ namespace DreamPath_StorytellerObjects
             {
                 MessageBox.Show("The file is corupted or inaccessiable and can't be loaded.", "File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 NewBook = this;
+                // The books made for the failed load rebound the shared lists; they go back to
+                // this book's.
+                SRulePath_VariableCheck.Variables = Variables;
+                SPageAction.Items = Items;
+                SPageAction.Variables = Variables;
                 throw ex;
             }
         }
