@@ -67,6 +67,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ABookWhoseTitleHasASlashIsImportedAndFound()
+        {
+            ReaderBook.NewLibrary();
+            SBook written = ReaderBook.Sample();
+            written.Title = "Either/Or";
+            Dialogs.Answer(() => StoryTellerDirectoryManager.ImportBook(ReaderBook.WriteDps(written, ReaderBook.TempFolder())));
+            string error;
+            Assert.True(File.Exists(StoryTellerDirectoryManager.GetDPSPath(written.StorytellerGUID, out error)));
+            Assert.Equal(string.Empty, error);
+        }
+
+        [Fact]
         public void ImportingTheSameBookTwiceIsRefused()
         {
             ReaderBook.NewLibrary();

@@ -318,7 +318,9 @@ namespace DreamPath_StorytellerObjects
         {
             char[] invalid = @"\/:""?*<>|".ToCharArray();
             if (FileName == null) FileName = "No Name";
-            return FileName.Trim(invalid);
+            // Inside the title, the characters this system bars in a file name are dropped, so
+            // "Either/Or" is stored as "EitherOr.dps" and names already stored stay the same.
+            return string.Join(string.Empty, FileName.Trim(invalid).Split(Path.GetInvalidFileNameChars()));
         }
 #endregion
 #endregion
