@@ -45,9 +45,13 @@ namespace StorytellerComponenets
             if (this.doc == null)
                 return;
             // Pumping messages until the body appears lets the next line write to it. Without the
-            // loop, doc.body would be null and the assignment would throw.
-            while (this.doc.body == null)
+            // loop, doc.body would be null and the assignment would throw. The navigation that
+            // DocumentText starts replaces the document, so the current one is read on each pass.
+            while (this.doc == null || this.doc.body == null)
+            {
                 Application.DoEvents();
+                this.doc = (Document?.DomDocument as mshtml.IHTMLDocument2);
+            }
             this.doc.body.innerHTML = "abc";
         }
 
