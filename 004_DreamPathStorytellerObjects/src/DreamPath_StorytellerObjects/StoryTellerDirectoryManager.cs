@@ -61,7 +61,7 @@ namespace DreamPath_StorytellerObjects
 
             if (LibraryStream.Length != 0)
             {
-                using (XmlReader reader = XmlReader.Create(LibraryStream))
+                using (XmlReader reader = XmlReader.Create(LibraryStream, new XmlReaderSettings { CloseInput = true }))
                 {
                     BooksConfig = (List<BookInfo>)formatter.Deserialize(reader);
                 }
@@ -148,7 +148,7 @@ namespace DreamPath_StorytellerObjects
         {
             Directory.CreateDirectory(DirectoryPaths["Temp"]);
             string filePath = Path.Combine(DirectoryPaths["Temp"], FileName + ".jpg");
-            TempFile.Save(filePath);
+            TempFile.Save(filePath, System.Drawing.Imaging.ImageFormat.Jpeg);
         }
         public static void DeleteBook(string GUID) 
         {
@@ -164,11 +164,12 @@ namespace DreamPath_StorytellerObjects
                     break;
                 }
             }
-            if (index != -1 && Directory.Exists(Path.Combine(DirectoryPaths["Books"], GUID)))
+            if (index != -1)
             {
                 BooksConfig.RemoveAt(index);
                 BooksConfigSave();
-                Directory.Delete(Path.Combine(DirectoryPaths["Books"], GUID), true);
+                if (Directory.Exists(Path.Combine(DirectoryPaths["Books"], GUID)))
+                    Directory.Delete(Path.Combine(DirectoryPaths["Books"], GUID), true);
                 UpdateLibraryList();
             }
         }
