@@ -38,6 +38,47 @@ namespace Tests
         }
 
         [Fact]
+        public void OpeningAnOldBookUpgradesIt()
+        {
+            SBook old = ReaderBook.Sample();
+            old.SchemaVersion = "Toad - 1.0.0.0";
+            SBook book;
+            new SBook().OpenBook(out book, ReaderBook.WriteDps(old, ReaderBook.TempFolder()));
+            Assert.Equal("Toad - 1.1.0.0", book.SchemaVersion);
+            Assert.Equal(-1, book.Items[0].Destination);
+        }
+
+        [Fact]
+        public void AFailedOpenLeavesTheBookInPlayWorking()
+        {
+            string folder = ReaderBook.TempFolder();
+            SBook book, other;
+            new SBook().OpenBook(out book, ReaderBook.WriteDps(ReaderBook.Sample(), folder));
+            State state = new State(book);
+            string bad = Path.Combine(folder, "bad.dps");
+            DreamPath_Common.Prot.EncryptTextToFile("<?xml version=\"1.0\"?><SBook><Pages><SPage>", bad, new byte[32], new byte[16]);
+
+            Dialogs.Answer(() => Assert.ThrowsAny<System.Exception>(() => book.StorytellerDeserialization(out other, bad)));
+            Assert.Equal("Gold", ((SRulePath_VariableCheck)book[1].Paths[1]).Variable.Name);
+            // The reader's menu opens into a new book
+            Dialogs.Answer(() => Assert.ThrowsAny<System.Exception>(() => new SBook().OpenBook(out other, bad)));
+            Assert.False(book[1].Paths[1].IsShown(state));
+            Assert.True(book[0].Paths[2].IsShown(state));
+        }
+
+        [Fact]
+        public void ABookWhoseTitleHasASlashIsImportedAndFound()
+        {
+            ReaderBook.NewLibrary();
+            SBook written = ReaderBook.Sample();
+            written.Title = "Either/Or";
+            Dialogs.Answer(() => StoryTellerDirectoryManager.ImportBook(ReaderBook.WriteDps(written, ReaderBook.TempFolder())));
+            string error;
+            Assert.True(File.Exists(StoryTellerDirectoryManager.GetDPSPath(written.StorytellerGUID, out error)));
+            Assert.Equal(string.Empty, error);
+        }
+
+        [Fact]
         public void ImportingTheSameBookTwiceIsRefused()
         {
             ReaderBook.NewLibrary();
@@ -121,6 +162,7 @@ namespace Tests
             Assert.Equal(1, loaded.CurrentPage);
             Assert.Equal(0, loaded.PreviousPage);
             Assert.Equal(2, loaded.Inventory[0].Count);
+            Assert.Equal(2, ((SRulePath_ItemPosession)book[0].Paths[1]).Item.Count);
             Assert.Equal(11, loaded.Variables[0].IntValue());
             Assert.Equal("On", loaded.Variables[1].StringValue());
         }
@@ -139,6 +181,16 @@ namespace Tests
                     list.AddLink("Link " + i, i);
                 Assert.True(list.AutoScroll);
             }
+        }
+
+        [Fact]
+        public void LinkListTakesAClickWhenNobodyListens()
+        {
+            LinkList list = new LinkList();
+            list.LateConstructor();
+            list.AddLink("First", 0);
+            LinkLabel label = (LinkLabel)list.Controls[0];
+            Composer.Call(label, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(label.Links[0]));
         }
 
         [Theory]
