@@ -297,6 +297,20 @@ namespace Tests
             Assert.Equal(new[] { "Key 2" }, Inventory(loaded));
             Assert.Equal(gold, Reading(loaded).Variables[0].IntValue());
             Assert.Equal(new[] { "Walk on", "Unlock", "Pay", "Say the word (...)" }, Links(loaded));
+
+            // A damaged state file is reported, and the menu is shown again on its page
+            string error, folder = Path.GetDirectoryName(StoryTellerDirectoryManager.GetDPSPath(saved.BookGUID, out error));
+            File.WriteAllBytes(Path.Combine(folder, "Cut.state"), File.ReadAllBytes(Path.Combine(folder, "Start.state")).Take(20).ToArray());
+            Prot.EncryptTextToFile("not a state", Path.Combine(folder, "Odd.state"), new byte[32], new byte[16]);
+            Field<Button>(loaded, "btnMenu").PerformClick();
+            Click(menu, 2);
+            foreach (var damaged in new[] { Tuple.Create("Cut", "Error"), Tuple.Create("Odd", "File Error") })
+            {
+                Assert.Equal(new[] { damaged.Item2 }, Dialogs.Answer(() => Click(menu, Array.IndexOf(Rows(menu), damaged.Item1))));
+                Assert.True(menu.Visible);
+                Assert.Contains("Start", Rows(menu));
+            }
+            Assert.Same(loaded, Field<PlayBook>(menu, "PlayBookForm"));
             Close(menu);
         }
 

@@ -280,9 +280,13 @@ namespace DreamPath_Storyteller
             int ChosenState = ItemClicked(Pixel);
             // The chosen row is offset by StatesDepth into the full state list. For example, depth
             // 5 and slot 1 give state 6.
-            string StatePath = StoryTellerDirectoryManager.GetState(BookGUID, List[ChosenState + StatesDepth], out currentDirectory);
+            string StatePath;
+            try { StatePath = StoryTellerDirectoryManager.GetState(BookGUID, List[ChosenState + StatesDepth], out currentDirectory); }
+            catch (Exception ex) { ExceptionReport er = new ExceptionReport(ex, false); this.Show(); return; }
             State CurrentState = new State();
+            // StateDeserialization gives null for a damaged state, after its own report, or for another schema version
             CurrentState.StateDeserialization(out CurrentState, Book, StatePath);
+            if (CurrentState == null) { this.Show(); return; }
             // Open a PlayBook option
             stkMenusPath.Pop();
             PlayBookForm = new PlayBook(Book, CurrentState);
