@@ -228,6 +228,25 @@ namespace Tests
         }
 
         [Fact]
+        public void HoverLightsTheRowUnderThePointerAndADragOutOfTheWindowPutsItOut()
+        {
+            MainMenu menu = NewMenu();
+            Label enter = Field<Label>(menu, "lblMenu1");
+            Field<Timer>(menu, "RefresRateTimer").Enabled = false;
+            // A label's move arrives relative to the label, then the timer's tick redraws
+            Action<int, int> move = (x, y) =>
+            {
+                Call(menu, "objMenu_MouseMove", enter, new MouseEventArgs(MouseButtons.Left, 0, x - enter.Left, y - enter.Top, 0));
+                Call(menu, "RefresRateTimer_Tick", menu, EventArgs.Empty);
+            };
+            move(Slots[0].X, Slots[0].Y);
+            Assert.Equal(Color.LightGoldenrodYellow, enter.ForeColor);
+            move(-50, -40);
+            Assert.Equal(Color.Black, enter.ForeColor);
+            Close(menu);
+        }
+
+        [Fact]
         public void SavingWithoutAWorkStateOnlyReportsIt()
         {
             MainMenu menu = NewMenu();

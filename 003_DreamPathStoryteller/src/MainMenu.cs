@@ -459,9 +459,11 @@ namespace DreamPath_Storyteller
         private object ObjectClicked(Point Pixel)
         {
             // This uses the same colour to slot mapping as ItemClicked, but returns the control.
-            // It has no try/catch, so a point outside the overlay bitmap throws here instead of
-            // returning null.
-            switch (Properties.Resources.BookPile_ColorOverLine1.GetPixel(Pixel.X, Pixel.Y).Name)
+            Color C;
+            // A point outside the overlay bitmap (a drag out of the window) has no object
+            try { C = Properties.Resources.BookPile_ColorOverLine1.GetPixel(Pixel.X, Pixel.Y); }
+            catch { return null; }
+            switch (C.Name)
             {
                 case "ffff00ff": return lblMenu1;
                 case "ff0000ff": return lblMenu2;
