@@ -117,11 +117,11 @@ namespace DreamPath_Storyteller
             StoryTellerDirectoryManager.LoadRootDirectory(RootDirectory);
             //Draw the main menu
             DrawMenu(MenuPage.Main);
+            //Respond to mouse events
+            RefresRateTimer.Enabled = true;
             // Import the book
             try { StoryTellerDirectoryManager.ImportBook(BookPath); }
             catch (Exception ex) { ExceptionReport er = new ExceptionReport(ex, false); return; }
-            //Respond to mouse events
-            RefresRateTimer.Enabled = true;
             // Inform the user that the book was imported
             MessageBox.Show("The book was imported", "Imported Book", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
