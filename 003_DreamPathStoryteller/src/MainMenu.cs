@@ -210,7 +210,8 @@ namespace DreamPath_Storyteller
             // not left with no window.
             try { Book.OpenBook(out Book, BookPath); }
             catch (Exception ex) { this.Show(); ExceptionReport er = new ExceptionReport(ex, false); return; }
-            // Open a PlayBook option
+            // Open a PlayBook option, in place of the hidden one of the last reading
+            if (PlayBookForm != null) PlayBookForm.Dispose();
             PlayBookForm = new PlayBook(Book);
             // PlayBook is an owned form of this menu. The same instance is reused by Continue.
             PlayBookForm.Owner = this;
@@ -289,6 +290,7 @@ namespace DreamPath_Storyteller
             if (CurrentState == null) { this.Show(); return; }
             // Open a PlayBook option
             stkMenusPath.Pop();
+            if (PlayBookForm != null) PlayBookForm.Dispose();
             PlayBookForm = new PlayBook(Book, CurrentState);
             PlayBookForm.Owner = this;
             PlayBookForm.Show();
