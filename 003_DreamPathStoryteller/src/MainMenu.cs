@@ -244,6 +244,7 @@ namespace DreamPath_Storyteller
                     // Inform that the state has been saved
                     MessageBox.Show("State Saved", "State Saved", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
+                frm.Dispose();
             }
             else
             {
