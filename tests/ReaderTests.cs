@@ -228,6 +228,25 @@ namespace Tests
         }
 
         [Fact]
+        public void HoverLightsTheRowUnderThePointerAndADragOutOfTheWindowPutsItOut()
+        {
+            MainMenu menu = NewMenu();
+            Label enter = Field<Label>(menu, "lblMenu1");
+            Field<Timer>(menu, "RefresRateTimer").Enabled = false;
+            // A label's move arrives relative to the label, then the timer's tick redraws
+            Action<int, int> move = (x, y) =>
+            {
+                Call(menu, "objMenu_MouseMove", enter, new MouseEventArgs(MouseButtons.Left, 0, x - enter.Left, y - enter.Top, 0));
+                Call(menu, "RefresRateTimer_Tick", menu, EventArgs.Empty);
+            };
+            move(Slots[0].X, Slots[0].Y);
+            Assert.Equal(Color.LightGoldenrodYellow, enter.ForeColor);
+            move(-50, -40);
+            Assert.Equal(Color.Black, enter.ForeColor);
+            Close(menu);
+        }
+
+        [Fact]
         public void SavingWithoutAWorkStateOnlyReportsIt()
         {
             MainMenu menu = NewMenu();
@@ -297,6 +316,20 @@ namespace Tests
             Assert.Equal(new[] { "Key 2" }, Inventory(loaded));
             Assert.Equal(gold, Reading(loaded).Variables[0].IntValue());
             Assert.Equal(new[] { "Walk on", "Unlock", "Pay", "Say the word (...)" }, Links(loaded));
+
+            // A damaged state file is reported, and the menu is shown again on its page
+            string error, folder = Path.GetDirectoryName(StoryTellerDirectoryManager.GetDPSPath(saved.BookGUID, out error));
+            File.WriteAllBytes(Path.Combine(folder, "Cut.state"), File.ReadAllBytes(Path.Combine(folder, "Start.state")).Take(20).ToArray());
+            Prot.EncryptTextToFile("not a state", Path.Combine(folder, "Odd.state"), new byte[32], new byte[16]);
+            Field<Button>(loaded, "btnMenu").PerformClick();
+            Click(menu, 2);
+            foreach (var damaged in new[] { Tuple.Create("Cut", "Error"), Tuple.Create("Odd", "File Error") })
+            {
+                Assert.Equal(new[] { damaged.Item2 }, Dialogs.Answer(() => Click(menu, Array.IndexOf(Rows(menu), damaged.Item1))));
+                Assert.True(menu.Visible);
+                Assert.Contains("Start", Rows(menu));
+            }
+            Assert.Same(loaded, Field<PlayBook>(menu, "PlayBookForm"));
             Close(menu);
         }
 

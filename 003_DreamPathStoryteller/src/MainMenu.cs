@@ -117,11 +117,11 @@ namespace DreamPath_Storyteller
             StoryTellerDirectoryManager.LoadRootDirectory(RootDirectory);
             //Draw the main menu
             DrawMenu(MenuPage.Main);
+            //Respond to mouse events
+            RefresRateTimer.Enabled = true;
             // Import the book
             try { StoryTellerDirectoryManager.ImportBook(BookPath); }
             catch (Exception ex) { ExceptionReport er = new ExceptionReport(ex, false); return; }
-            //Respond to mouse events
-            RefresRateTimer.Enabled = true;
             // Inform the user that the book was imported
             MessageBox.Show("The book was imported", "Imported Book", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
@@ -210,7 +210,8 @@ namespace DreamPath_Storyteller
             // not left with no window.
             try { Book.OpenBook(out Book, BookPath); }
             catch (Exception ex) { this.Show(); ExceptionReport er = new ExceptionReport(ex, false); return; }
-            // Open a PlayBook option
+            // Open a PlayBook option, in place of the hidden one of the last reading
+            if (PlayBookForm != null) PlayBookForm.Dispose();
             PlayBookForm = new PlayBook(Book);
             // PlayBook is an owned form of this menu. The same instance is reused by Continue.
             PlayBookForm.Owner = this;
@@ -243,6 +244,7 @@ namespace DreamPath_Storyteller
                     // Inform that the state has been saved
                     MessageBox.Show("State Saved", "State Saved", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
+                frm.Dispose();
             }
             else
             {
@@ -280,11 +282,16 @@ namespace DreamPath_Storyteller
             int ChosenState = ItemClicked(Pixel);
             // The chosen row is offset by StatesDepth into the full state list. For example, depth
             // 5 and slot 1 give state 6.
-            string StatePath = StoryTellerDirectoryManager.GetState(BookGUID, List[ChosenState + StatesDepth], out currentDirectory);
+            string StatePath;
+            try { StatePath = StoryTellerDirectoryManager.GetState(BookGUID, List[ChosenState + StatesDepth], out currentDirectory); }
+            catch (Exception ex) { ExceptionReport er = new ExceptionReport(ex, false); this.Show(); return; }
             State CurrentState = new State();
+            // StateDeserialization gives null for a damaged state, after its own report, or for another schema version
             CurrentState.StateDeserialization(out CurrentState, Book, StatePath);
+            if (CurrentState == null) { this.Show(); return; }
             // Open a PlayBook option
             stkMenusPath.Pop();
+            if (PlayBookForm != null) PlayBookForm.Dispose();
             PlayBookForm = new PlayBook(Book, CurrentState);
             PlayBookForm.Owner = this;
             PlayBookForm.Show();
@@ -455,9 +462,11 @@ namespace DreamPath_Storyteller
         private object ObjectClicked(Point Pixel)
         {
             // This uses the same colour to slot mapping as ItemClicked, but returns the control.
-            // It has no try/catch, so a point outside the overlay bitmap throws here instead of
-            // returning null.
-            switch (Properties.Resources.BookPile_ColorOverLine1.GetPixel(Pixel.X, Pixel.Y).Name)
+            Color C;
+            // A point outside the overlay bitmap (a drag out of the window) has no object
+            try { C = Properties.Resources.BookPile_ColorOverLine1.GetPixel(Pixel.X, Pixel.Y); }
+            catch { return null; }
+            switch (C.Name)
             {
                 case "ffff00ff": return lblMenu1;
                 case "ff0000ff": return lblMenu2;
