@@ -118,6 +118,13 @@ namespace Tests
                 Assert.Equal("<P>Last</P>", Get<Design.Editor>(form, "editor1").BodyHtml);
                 Assert.Equal(RightToLeft.Yes, Get<TextBox>(Get<Design.Editor>(form, "editor1"), "text").RightToLeft);
             }
+            // A book of a version that is not supported is reported, and a new book is shown.
+            saved.SchemaVersion = "Bunny - 9";
+            saved.ComposerSerialization(file);
+            ComposerForm refused = null;
+            Assert.Equal(new[] { "Error" }, Dialogs.Answer(() => refused = new ComposerForm(file)));
+            using (refused)
+                Assert.Equal(30, Rows(refused, "lstPages").Count);
         }
 
         [Fact]

@@ -196,6 +196,9 @@ namespace BrareVo {
             this.UpdateControlsLocalization();
             this.UpdateControlsTheming();
             MyBook.ComposerDeserialization(out this.MyBook, Path);
+            // A book of a version that is not supported was reported; a new book is shown instead.
+            if (MyBook == null)
+                MyBook = new BraneTec.Book(30);
             this.editor1.TextAction(MyBook.RTLText ? "RTL" : "LTR");
             MyBook.FillItemsInListBox(this.lstItems);
             MyBook.FillVariablesInListBox(this.lstCustomVariables);
