@@ -121,7 +121,7 @@ namespace DreamPath_Storyteller
             RefresRateTimer.Enabled = true;
             // Import the book
             try { StoryTellerDirectoryManager.ImportBook(BookPath); }
-            catch (Exception ex) { ExceptionReport er = new ExceptionReport(ex, false); return; }
+            catch (Exception ex) { new ExceptionReport(ex, false); return; }
             // Inform the user that the book was imported
             MessageBox.Show("The book was imported", "Imported Book", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
@@ -209,7 +209,7 @@ namespace DreamPath_Storyteller
             // If loading fails, the hidden menu is shown again before the report, so the user is
             // not left with no window.
             try { Book.OpenBook(out Book, BookPath); }
-            catch (Exception ex) { this.Show(); ExceptionReport er = new ExceptionReport(ex, false); return; }
+            catch (Exception ex) { this.Show(); new ExceptionReport(ex, false); return; }
             // Open a PlayBook option, in place of the hidden one of the last reading
             if (PlayBookForm != null) PlayBookForm.Dispose();
             PlayBookForm = new PlayBook(Book);
@@ -277,14 +277,14 @@ namespace DreamPath_Storyteller
             // Load the book itself
             SBook Book = new SBook();
             try { Book.StorytellerDeserialization(out Book, BookPath); }
-            catch (Exception ex) { ExceptionReport er = new ExceptionReport(ex, false); this.Show(); return; }
+            catch (Exception ex) { new ExceptionReport(ex, false); this.Show(); return; }
             // Load the state path
             int ChosenState = ItemClicked(Pixel);
             // The chosen row is offset by StatesDepth into the full state list. For example, depth
             // 5 and slot 1 give state 6.
             string StatePath;
             try { StatePath = StoryTellerDirectoryManager.GetState(BookGUID, List[ChosenState + StatesDepth], out currentDirectory); }
-            catch (Exception ex) { ExceptionReport er = new ExceptionReport(ex, false); this.Show(); return; }
+            catch (Exception ex) { new ExceptionReport(ex, false); this.Show(); return; }
             State CurrentState = new State();
             // StateDeserialization gives null for a damaged state, after its own report, or for another schema version
             CurrentState.StateDeserialization(out CurrentState, Book, StatePath);
@@ -317,7 +317,7 @@ namespace DreamPath_Storyteller
             if (OFD.FileName != string.Empty)
             {
                 try { StoryTellerDirectoryManager.ImportBook(OFD.FileName); }
-                catch (Exception ex) { ExceptionReport er = new ExceptionReport(ex, false); return; }
+                catch (Exception ex) { new ExceptionReport(ex, false); return; }
             }
         }
         /// <summary>Returns from the playbook form when the playbook is closes</summary>
