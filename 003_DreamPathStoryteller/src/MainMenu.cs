@@ -200,10 +200,10 @@ namespace DreamPath_Storyteller
             this.Hide();
             // Load the path in the manager
             List<StoryTellerDirectoryManager.BookInfo> BookList = StoryTellerDirectoryManager.GetBookList();
-            string currentDirectory;
+            string error;
             // BookOpened indexes into a freshly read book list. It assumes the list order has not
             // changed since the book was chosen.
-            string BookPath = StoryTellerDirectoryManager.GetDPSPath(BookList[BookOpened].SGUID, out currentDirectory);
+            string BookPath = StoryTellerDirectoryManager.GetDPSPath(BookList[BookOpened].SGUID, out error);
             // Load the book itself
             SBook Book = new SBook();
             // If loading fails, the hidden menu is shown again before the report, so the user is
@@ -271,9 +271,9 @@ namespace DreamPath_Storyteller
             // Load the path in the manager
             List<StoryTellerDirectoryManager.BookInfo> BookList = StoryTellerDirectoryManager.GetBookList();
             string BookGUID = BookList[BookOpened].SGUID;
-            string currentDirectory;
-            string[] List = StoryTellerDirectoryManager.GetStateList(BookGUID, out currentDirectory);
-            string BookPath = StoryTellerDirectoryManager.GetDPSPath(BookGUID, out currentDirectory);
+            string error;
+            string[] List = StoryTellerDirectoryManager.GetStateList(BookGUID, out error);
+            string BookPath = StoryTellerDirectoryManager.GetDPSPath(BookGUID, out error);
             // Load the book itself
             SBook Book = new SBook();
             try { Book.StorytellerDeserialization(out Book, BookPath); }
@@ -283,7 +283,7 @@ namespace DreamPath_Storyteller
             // The chosen row is offset by StatesDepth into the full state list. For example, depth
             // 5 and slot 1 give state 6.
             string StatePath;
-            try { StatePath = StoryTellerDirectoryManager.GetState(BookGUID, List[ChosenState + StatesDepth], out currentDirectory); }
+            try { StatePath = StoryTellerDirectoryManager.GetState(BookGUID, List[ChosenState + StatesDepth], out error); }
             catch (Exception ex) { new ExceptionReport(ex, false); this.Show(); return; }
             State CurrentState = new State();
             // StateDeserialization gives null for a damaged state, after its own report, or for another schema version
@@ -483,14 +483,14 @@ namespace DreamPath_Storyteller
         private bool MoreItemsExsist(MenuPage MP)
         {
             List<StoryTellerDirectoryManager.BookInfo> BookList = StoryTellerDirectoryManager.GetBookList();
-            string currentDirectory;
+            string error;
             // States page
             if (MP == MenuPage.StatesToOpen)
             {
                 // Upper bound + 1 is the state count. There are more states if the count goes past
                 // the window. For example, 9 states at depth 5 on this 5-row page means 9 > 10 is
                 // false, so no More.
-                if (StoryTellerDirectoryManager.GetStateList(BookList[BookOpened].SGUID, out currentDirectory).GetUpperBound(0) + 1 > StatesDepth + 5) return true;
+                if (StoryTellerDirectoryManager.GetStateList(BookList[BookOpened].SGUID, out error).GetUpperBound(0) + 1 > StatesDepth + 5) return true;
                 else return false;
             }
             // States saving page
@@ -498,7 +498,7 @@ namespace DreamPath_Storyteller
             {
                 // Uses a 4-row window to match the save page. For example, 9 states at depth 4
                 // means 9 > 8 is true, so More is shown.
-                if (StoryTellerDirectoryManager.GetStateList(BookList[BookOpened].SGUID, out currentDirectory).GetUpperBound(0) + 1 > StatesDepth + 4) return true;
+                if (StoryTellerDirectoryManager.GetStateList(BookList[BookOpened].SGUID, out error).GetUpperBound(0) + 1 > StatesDepth + 4) return true;
                 else return false;
             }
             // Library of book page
@@ -646,8 +646,8 @@ namespace DreamPath_Storyteller
                 case MenuPage.StatesToSave:
                     // load the list
                     List<StoryTellerDirectoryManager.BookInfo> BookList3 = StoryTellerDirectoryManager.GetBookList();
-                    string currentDirectory;
-                    string[] StateList = StoryTellerDirectoryManager.GetStateList(BookList3[BookOpened].SGUID, out currentDirectory);
+                    string saveListError;
+                    string[] StateList = StoryTellerDirectoryManager.GetStateList(BookList3[BookOpened].SGUID, out saveListError);
                     // Draw up to 4 buttonsfor state overide
                     int LastDrawn3 = Math.Min(StateList.GetUpperBound(0), 3 + StatesDepth);
                     for (int i = StatesDepth; i <= LastDrawn3; i++)
@@ -672,8 +672,8 @@ namespace DreamPath_Storyteller
                 case MenuPage.StatesToOpen:
                     // load the list
                     List<StoryTellerDirectoryManager.BookInfo> BookList4 = StoryTellerDirectoryManager.GetBookList();
-                    string currentDirectory2;
-                    string[] StateList2 = StoryTellerDirectoryManager.GetStateList(BookList4[BookOpened].SGUID, out currentDirectory2);
+                    string openListError;
+                    string[] StateList2 = StoryTellerDirectoryManager.GetStateList(BookList4[BookOpened].SGUID, out openListError);
                     // Draw up to 5 buttonsfor state overide
                     int LastDrawn4 = Math.Min(StateList2.GetUpperBound(0), 4 + StatesDepth);
                     for (int i = StatesDepth; i <= LastDrawn4; i++)
