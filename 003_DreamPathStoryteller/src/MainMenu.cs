@@ -272,7 +272,7 @@ namespace DreamPath_Storyteller
             List<StoryTellerDirectoryManager.BookInfo> BookList = StoryTellerDirectoryManager.GetBookList();
             string BookGUID = BookList[BookOpened].SGUID;
             string error;
-            string[] List = StoryTellerDirectoryManager.GetStateList(BookGUID, out error);
+            string[] StateList = StoryTellerDirectoryManager.GetStateList(BookGUID, out error);
             string BookPath = StoryTellerDirectoryManager.GetDPSPath(BookGUID, out error);
             // Load the book itself
             SBook Book = new SBook();
@@ -283,7 +283,7 @@ namespace DreamPath_Storyteller
             // The chosen row is offset by StatesDepth into the full state list. For example, depth
             // 5 and slot 1 give state 6.
             string StatePath;
-            try { StatePath = StoryTellerDirectoryManager.GetState(BookGUID, List[ChosenState + StatesDepth], out error); }
+            try { StatePath = StoryTellerDirectoryManager.GetState(BookGUID, StateList[ChosenState + StatesDepth], out error); }
             catch (Exception ex) { new ExceptionReport(ex, false); this.Show(); return; }
             State CurrentState = new State();
             // StateDeserialization gives null for a damaged state, after its own report, or for another schema version
