@@ -129,12 +129,12 @@ namespace DreamPath_Storyteller
         private void MenuObjectClicked(object sender, MouseEventArgs e)
         {
             //Take the location of the label and convert it to the location on the form
-            Point LabelLocation = ((Control)sender).Location;
+            Point ControlLocation = ((Control)sender).Location;
             // Label and picture box events report the point relative to the control. Adding the
             // control's location gives the form coordinate that the overlay bitmap expects. For
             // example, a click at (10, 5) inside lblMenu2 at (45, 125) becomes (55, 130).
-            int X = LabelLocation.X + e.X;
-            int Y = ((Control)sender).Location.Y + e.Y;
+            int X = ControlLocation.X + e.X;
+            int Y = ControlLocation.Y + e.Y;
             MouseEventArgs NewArgs = new MouseEventArgs(e.Button, e.Clicks, X, Y, e.Delta);
 
             //Call the regular function
