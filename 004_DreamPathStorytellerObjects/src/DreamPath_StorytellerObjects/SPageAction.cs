@@ -191,8 +191,8 @@ namespace DreamPath_StorytellerObjects {
 					// SubjectString must parse as an integer or int.Parse throws before the count
 					// changes. The count is clamped to 999 after adding, so 995 plus 10 gives 999.
 					state.Inventory[SubjectIndex].Count = state.Inventory[SubjectIndex].Count + int.Parse(SubjectString);
-					if (state.Inventory[SubjectIndex].Count > 999) {
-						state.Inventory[SubjectIndex].Count = 999;
+					if (state.Inventory[SubjectIndex].Count > SInventoryItem.MAX_COUNT) {
+						state.Inventory[SubjectIndex].Count = SInventoryItem.MAX_COUNT;
 					}
 
 					break;
