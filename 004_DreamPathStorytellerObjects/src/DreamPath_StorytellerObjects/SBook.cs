@@ -151,7 +151,7 @@ namespace DreamPath_StorytellerObjects
         {
             byte[] Key = new byte[32]; // placeholder: book encryption key
             byte[] IV = new byte[16]; // placeholder: book encryption vector
-            System.Xml.Serialization.XmlSerializer s = new System.Xml.Serialization.XmlSerializer(typeof(SBook));
+            System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(SBook));
             string XMLbook;
 
             // The whole file is decrypted into one string before any XML parsing starts.
@@ -162,7 +162,7 @@ namespace DreamPath_StorytellerObjects
             {
                 // On failure the user sees a message and the exception is rethrown, so OpenBook
                 // never returns a book for a bad file.
-                NewBook = (SBook)(s.Deserialize(new StringReader(XMLbook)));
+                NewBook = (SBook)(serializer.Deserialize(new StringReader(XMLbook)));
             }
             catch (Exception ex)
             {

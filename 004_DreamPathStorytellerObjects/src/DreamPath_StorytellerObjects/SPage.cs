@@ -134,7 +134,7 @@ namespace DreamPath_StorytellerObjects
         {
             int Index;
             string RetVal = Text;
-            bool Out;
+            bool Parsed;
 
             // Markers are matched in their HTML-encoded form. Example: "&lt;#2&gt;" shows the
             // second variable (list position 1), since marker numbers are one-based.
@@ -149,10 +149,10 @@ namespace DreamPath_StorytellerObjects
             foreach (Match match in reHTML.Matches(Text))
             {
                 //get the integer
-                Out = Int32.TryParse(reGetInt.Match(match.Value).Value, out Index);
+                Parsed = Int32.TryParse(reGetInt.Match(match.Value).Value, out Index);
 
                 //Index validaiton
-                if (!Out || Index < 1 || Index > State.Variables.Count)
+                if (!Parsed || Index < 1 || Index > State.Variables.Count)
                     RetVal = Regex.Replace(RetVal, match.Value, "#ERROR");
                 else
                 {
