@@ -19,7 +19,7 @@ namespace BraneTec
 		/// <param name="Error">Error message to be outputted in.</param>
 		/// <returns>True if expression is good. false otherwise.</returns>
 		/// <seealso>MyMath.MathParser.ExpressionIsValid()</seealso>
-		public new bool ExpressionIsValid( String Expression, Book Book, out String Error )
+		public bool ExpressionIsValid( String Expression, Book Book, out String Error )
 		{
 			// The checks stop at the first failure, so Error holds only that one message.
 			if( !ExpressionIsNotNull( Expression, out Error ) )
