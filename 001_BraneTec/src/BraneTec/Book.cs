@@ -1031,10 +1031,10 @@ namespace BraneTec
 
             FixTextFaults();
 
-            bool Paths = false;
-            bool Actions = false;
-            bool Items = false;
-            bool Variables = false;
+            bool pathFaults = false;
+            bool actionFaults = false;
+            bool itemFaults = false;
+            bool variableFaults = false;
             string MessageForUser = string.Empty;
             MessageForUser = Strings.LocalizationStringsCBL.fixerFoundError;
 
@@ -1046,7 +1046,7 @@ namespace BraneTec
                 {
                     if (pg.Paths[k].index != k)
                     {
-                        Paths = true;
+                        pathFaults = true;
                         pg.Paths[k].index = k;
                     }
                 }
@@ -1056,7 +1056,7 @@ namespace BraneTec
                 {
                     if (pg.Actions[k].index != k)
                     {
-                        Actions = true;
+                        actionFaults = true;
                         pg.Actions[k].index = k;
 
                     }
@@ -1068,7 +1068,7 @@ namespace BraneTec
             {
                 if (this.Items[k].ItemIndex != k)
                 {
-                    Items = true;
+                    itemFaults = true;
                     this.Items[k].ItemIndex = k;
                 }
             }
@@ -1078,7 +1078,7 @@ namespace BraneTec
             {
                 if (this.Variables[k].index != k)
                 {
-                    Variables = true;
+                    variableFaults = true;
                     this.Variables[k].index = k;
 
                 }
@@ -1086,17 +1086,17 @@ namespace BraneTec
 
 
             // If any fault is recognized - the user is informed.
-            if (Paths)
+            if (pathFaults)
                 MessageForUser += Strings.LocalizationStringsCBL.Paths + "\r\n";
-            if (Actions)
+            if (actionFaults)
                 MessageForUser += Strings.LocalizationStringsCBL.Actions + "\r\n";
-            if (Items)
+            if (itemFaults)
                 MessageForUser += Strings.LocalizationStringsCBL.Items + "\r\n";
-            if (Variables)
+            if (variableFaults)
                 MessageForUser += Strings.LocalizationStringsCBL.Variables + "\r\n";
 
             // Displaying and returning.
-            if (Paths || Actions || Items || Variables)
+            if (pathFaults || actionFaults || itemFaults || variableFaults)
             {
                 MessageForUser += Strings.LocalizationStringsCBL.fixerEndExplanation;
                 MessageBox.Show(MessageForUser, Strings.LocalizationStringsCBL.fixerDialogTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
