@@ -239,7 +239,7 @@ namespace BraneTec
             DreamConvertor converter = new DreamConvertor(this);
             converter.ConvertComposerObjectToStorytellerObject();
             DreamPath_StorytellerObjects.SBook ConvertedBook = converter.ExportBook;
-            StorytellerSerialization(BookPath.ToString(), ConvertedBook);
+            StorytellerSerialization(BookPath, ConvertedBook);
         }
 
         public void ExportBookToSingleHTML()

@@ -51,7 +51,7 @@ namespace BraneTec
 		{
 			this.book	= Book;	//used for reference checking...
 			_Index	= Index;
-			_Display	= Resources.BaseBodyHtml.ToString();
+			_Display	= Resources.BaseBodyHtml;
 		}
 		#endregion
 		#region Properties
