@@ -170,10 +170,9 @@ namespace BraneTec
             List.Items.Clear();
             for (int x = 0; x < Answers.Count; x++)
             {
-                Answer a = Answers[x];
-                String s = a.AnswerString + " = " + BasePath.DestinationDisplayString(a.Destination);
+                Answer answer = Answers[x];
 
-                List.Items.Add(s);
+                List.Items.Add(answer.AnswerString + " = " + BasePath.DestinationDisplayString(answer.Destination));
             }
         }
 
@@ -204,8 +203,8 @@ namespace BraneTec
                 ToReturn = Display + " = " + BasePath.DestinationDisplayString(_DefaultDestination) + " | ";
                 for (int x = 0; x < Answers.Count; x++)
                 {
-                    Answer Unit = Answers[x];
-                    ToReturn += BasePath.DestinationDisplayString(Unit.Destination);
+                    Answer answer = Answers[x];
+                    ToReturn += BasePath.DestinationDisplayString(answer.Destination);
                     ToReturn += x != (Answers.Count - 1) ? " : " : "";
                 }
 
