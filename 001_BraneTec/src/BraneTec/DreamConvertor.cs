@@ -704,11 +704,11 @@ namespace BraneTec
             }
             else if (path is RulePath_ItemPosession)//for paths comprised with item posession.
             {
-                RulePath_ItemPosession path2 = (RulePath_ItemPosession)path;
+                RulePath_ItemPosession rulePath = (RulePath_ItemPosession)path;
 
                 // HideWhenRuleFailed only picks which template is used. The rule itself is not
                 // evaluated during export.
-                if (path2.HideWhenRuleFailed)
+                if (rulePath.HideWhenRuleFailed)
                 {
                     Cconfig = Composer_Book.ExportConfig.ExporterPhrases[ExporterPhrase.Phrases.RulePathWithHiding];
                 }
@@ -721,21 +721,21 @@ namespace BraneTec
                 {
                     // If the condition has no phrase, because it is ignored, the path text stays
                     // empty.
-                    if (ItemConditionToPhrase(path2.Item.ItemName, path2.HasItem) != string.Empty)
+                    if (ItemConditionToPhrase(rulePath.Item.ItemName, rulePath.HasItem) != string.Empty)
                     {
-                        Destination = GetFinalDestination(path2.CorrectDestination);
+                        Destination = GetFinalDestination(rulePath.CorrectDestination);
                         Phrase = Cconfig.PhraseString;
-                        Phrase = Phrase.Replace("[1]", path2.Display);
-                        Phrase = Phrase.Replace("[2]", ItemConditionToPhrase(path2.Item.ItemName, path2.HasItem));
+                        Phrase = Phrase.Replace("[1]", rulePath.Display);
+                        Phrase = Phrase.Replace("[2]", ItemConditionToPhrase(rulePath.Item.ItemName, rulePath.HasItem));
                         Phrase = Phrase.Replace("[3]", DestinationToPhrase(Destination));
                     }
                 }
             }
             else if (path is RulePath_VariableCheck)//for paths comprised by variables.
             {
-                RulePath_VariableCheck path2 = (RulePath_VariableCheck)path;
+                RulePath_VariableCheck rulePath = (RulePath_VariableCheck)path;
 
-                if (path2.HideWhenRuleFailed)
+                if (rulePath.HideWhenRuleFailed)
                 {
                     Cconfig = Composer_Book.ExportConfig.ExporterPhrases[ExporterPhrase.Phrases.RulePathWithHiding];
                 }
@@ -746,21 +746,21 @@ namespace BraneTec
 
                 if (!Cconfig.IsPhraseIgnored)
                 {
-                    if ((path2.Variable is UserVariable_Numercial ? NumConditionToPhrase(path2.Operator, path2.Expression, path2.Variable.Name)
-                        : BoolConditionToPhrase(path2.Expression, path2.Variable.Name)) != string.Empty)
+                    if ((rulePath.Variable is UserVariable_Numercial ? NumConditionToPhrase(rulePath.Operator, rulePath.Expression, rulePath.Variable.Name)
+                        : BoolConditionToPhrase(rulePath.Expression, rulePath.Variable.Name)) != string.Empty)
                     {
-                        Destination = GetFinalDestination(path2.CorrectDestination);
+                        Destination = GetFinalDestination(rulePath.CorrectDestination);
                         Phrase = Cconfig.PhraseString;
-                        Phrase = Phrase.Replace("[1]", path2.Display);
+                        Phrase = Phrase.Replace("[1]", rulePath.Display);
                         // Numeric variables use the operator. Any other variable is treated as
                         // boolean, where only "On" and "Off" give a condition phrase.
-                        if (path2.Variable is UserVariable_Numercial)
+                        if (rulePath.Variable is UserVariable_Numercial)
                         {
-                            Phrase = Phrase.Replace("[2]", NumConditionToPhrase(path2.Operator, path2.Expression, path2.Variable.Name));
+                            Phrase = Phrase.Replace("[2]", NumConditionToPhrase(rulePath.Operator, rulePath.Expression, rulePath.Variable.Name));
                         }
                         else
                         {
-                            Phrase = Phrase.Replace("[2]", BoolConditionToPhrase(path2.Expression, path2.Variable.Name));
+                            Phrase = Phrase.Replace("[2]", BoolConditionToPhrase(rulePath.Expression, rulePath.Variable.Name));
                         }
 
                         Phrase = Phrase.Replace("[3]", DestinationToPhrase(Destination));
