@@ -976,13 +976,12 @@ namespace BraneTec
         /// <returns>Returns the real or mixed (if available) destination.</returns>
         private int GetFinalDestination(int desination)
         {
-            int Destination = desination;
             // Whether destinations are remapped follows ExportConfig.MixPages, not the flag passed
             // to the HTML export methods, so MixedPages must already be filled whenever that
             // setting is on. Page 0 is skipped because it never moves. The values -1 and -2 pass
             // through unchanged for DestinationToPhrase. Example: with MixedPages[3] = 1,
             // destination 3 returns 1, which is shown as page 2.
-            if (Destination > 0 && this.Composer_Book.ExportConfig.MixPages)
+            if (desination > 0 && this.Composer_Book.ExportConfig.MixPages)
             {
                 return this.MixedPages[desination];
             }
