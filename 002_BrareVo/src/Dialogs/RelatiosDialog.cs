@@ -179,9 +179,9 @@ public class RelatiosDialog : Form
 
     private void btnRemove_Click(object sender, EventArgs e)
     {
-        var ItemInt = 0;
-        var dictionary = new Dictionary<string, int>();
-        var dictionary2 = new Dictionary<string, int>();
+        var removedItems = 0;
+        var removedActionsOnPage = new Dictionary<string, int>();
+        var removedPathsOnPage = new Dictionary<string, int>();
         foreach (ListViewItem listViewItem in lvRelations.Items)
         {
             if (!listViewItem.Checked)
@@ -199,14 +199,13 @@ public class RelatiosDialog : Form
                 case Book.RelationTypes.VarActions:
                 case Book.RelationTypes.pageItemsActions:
                 {
-                    if (dictionary.ContainsKey(listViewItem.SubItems[2].Text))
+                    if (removedActionsOnPage.ContainsKey(listViewItem.SubItems[2].Text))
                     {
-                        var dictionary3 = dictionary;
-                        dictionary3[listViewItem.SubItems[2].Text]++;
+                        removedActionsOnPage[listViewItem.SubItems[2].Text]++;
                     }
                     else
                     {
-                        dictionary.Add(listViewItem.SubItems[2].Text, 0);
+                        removedActionsOnPage.Add(listViewItem.SubItems[2].Text, 0);
                     }
 
                     // Each removal shifts later actions on the same page down by one, so the place
@@ -214,8 +213,8 @@ public class RelatiosDialog : Form
                     // relies on the rows of a page being listed in ascending place order. For
                     // example, places 2 and 5 ticked on page 3 remove index 1 and then index 5 - 1
                     // - 1 = 3.
-                    var num = int.Parse(listViewItem.SubItems[3].Text) - 1 - dictionary[listViewItem.SubItems[2].Text];
-                    MyBook[page].RemoveAction(num);
+                    var actionIndex = int.Parse(listViewItem.SubItems[3].Text) - 1 - removedActionsOnPage[listViewItem.SubItems[2].Text];
+                    MyBook[page].RemoveAction(actionIndex);
                     break;
                 }
                 case Book.RelationTypes.ItemRules:
@@ -225,29 +224,28 @@ public class RelatiosDialog : Form
                 case Book.RelationTypes.pageOpenPath:
                 case Book.RelationTypes.pageItemRulePaths:
                 {
-                    if (dictionary2.ContainsKey(listViewItem.SubItems[2].Text))
+                    if (removedPathsOnPage.ContainsKey(listViewItem.SubItems[2].Text))
                     {
-                        var dictionary3 = dictionary2;
-                        dictionary3[listViewItem.SubItems[2].Text]++;
+                        removedPathsOnPage[listViewItem.SubItems[2].Text]++;
                     }
                     else
                     {
-                        dictionary2.Add(listViewItem.SubItems[2].Text, 0);
+                        removedPathsOnPage.Add(listViewItem.SubItems[2].Text, 0);
                     }
 
                     // Paths are counted apart from actions because they are a separate list on the
                     // page, so removing an action never shifts a path index.
-                    var num2 = int.Parse(listViewItem.SubItems[3].Text) - 1 - dictionary2[listViewItem.SubItems[2].Text];
-                    MyBook[page].RemovePath(num2);
+                    var pathIndex = int.Parse(listViewItem.SubItems[3].Text) - 1 - removedPathsOnPage[listViewItem.SubItems[2].Text];
+                    MyBook[page].RemovePath(pathIndex);
                     break;
                 }
                 case Book.RelationTypes.pageItems:
                 {
                     // Items live in one book-wide list rather than per page, so a single counter
                     // covers every removed item row, whatever page it shows.
-                    var num3 = int.Parse(listViewItem.SubItems[3].Text) - 1 - ItemInt;
-                    ItemInt++;
-                    MyBook.RemoveItem(num3);
+                    var itemIndex = int.Parse(listViewItem.SubItems[3].Text) - 1 - removedItems;
+                    removedItems++;
+                    MyBook.RemoveItem(itemIndex);
                     break;
                 }
             }
@@ -299,28 +297,27 @@ public class RelatiosDialog : Form
                 break;
         }
 
-        int objectIndex;
+        int pageIndex;
         // Item rows have no page position to jump to, so -1 is passed in its place.
         if (objectType != "Item")
         {
-            objectIndex = int.Parse(lvRelations.SelectedItems[0].SubItems[2].Text) - 1;
+            pageIndex = int.Parse(lvRelations.SelectedItems[0].SubItems[2].Text) - 1;
         }
         else
         {
-            objectIndex = -1;
+            pageIndex = -1;
         }
 
-        var objectIndex2 = int.Parse(lvRelations.SelectedItems[0].SubItems[3].Text) - 1;
+        var placeIndex = int.Parse(lvRelations.SelectedItems[0].SubItems[3].Text) - 1;
         // Owner must be a ComposerForm. The object type string selects what MoveTo navigates to.
-        var parent = Owner as ComposerForm;
-        parent.MoveTo(objectType, objectIndex, objectIndex2);
+        (Owner as ComposerForm).MoveTo(objectType, pageIndex, placeIndex);
     }
 
     private void lvRelations_ItemChecked(object sender, ItemCheckedEventArgs e)
     {
         var IsItem = false;
         var IsPath = false;
-        var PosessionAction = new UserItem();
+        var relatedItem = new UserItem();
 
         // Avoid recursion on remove relations on Item pages
         if (!BlockRecusrse && ObjectType == "Page")   // Keep items and the relations that reference them checked together
@@ -335,29 +332,29 @@ public class RelatiosDialog : Form
                     // This assumes rows in the PIR group always point at RulePath_ItemPosession
                     // paths, and rows in the PIA group always point at actions whose subject is a
                     // UserItem.
-                    PosessionAction = ((RulePath_ItemPosession)(object)MyBook[pageInt].Paths[relationInt]).Item;
+                    relatedItem = ((RulePath_ItemPosession)MyBook[pageInt].Paths[relationInt]).Item;
                     IsItem = false;
                     IsPath = true;
                     break;
                 case Book.RelationTypes.pageItemsActions:
-                    PosessionAction = (UserItem)(object)MyBook[pageInt].Actions[relationInt].Subject;
+                    relatedItem = (UserItem)MyBook[pageInt].Actions[relationInt].Subject;
                     IsItem = false;
                     IsPath = true;
                     break;
                 case Book.RelationTypes.pageItems:
-                    PosessionAction = MyBook.Items[relationInt];
+                    relatedItem = MyBook.Items[relationInt];
                     IsItem = true;
                     IsPath = false;
                     break;
                 // A page rule joins the cascade only when it is an item-possession rule whose item
                 // is also listed in the PI group.
-                case Book.RelationTypes.pageRules when ((object)MyBook[pageInt].Paths[relationInt]) is RulePath_ItemPosession:
+                case Book.RelationTypes.pageRules when MyBook[pageInt].Paths[relationInt] is RulePath_ItemPosession:
                 {
                     foreach (ListViewItem listViewItem in lvRelations.Groups["PI"].Items)
                     {
-                        if (((RulePath_ItemPosession)(object)MyBook[pageInt].Paths[relationInt]).ItemIndex == MyBook.Items[int.Parse(listViewItem.SubItems[3].Text) - 1].ItemIndex)
+                        if (((RulePath_ItemPosession)MyBook[pageInt].Paths[relationInt]).ItemIndex == MyBook.Items[int.Parse(listViewItem.SubItems[3].Text) - 1].ItemIndex)
                         {
-                            PosessionAction = ((RulePath_ItemPosession)(object)MyBook[pageInt].Paths[relationInt]).Item;
+                            relatedItem = ((RulePath_ItemPosession)MyBook[pageInt].Paths[relationInt]).Item;
                             IsItem = false;
                             IsPath = true;
                             break;
@@ -370,55 +367,55 @@ public class RelatiosDialog : Form
 
             if (IsItem)
             {
-                foreach (ListViewItem listViewItem2 in lvRelations.Groups["PIR"].Items)
+                foreach (ListViewItem listViewItem in lvRelations.Groups["PIR"].Items)
                 {
-                    pageInt = int.Parse(listViewItem2.SubItems[2].Text) - 1;
-                    relationInt = int.Parse(listViewItem2.SubItems[3].Text) - 1;
-                    if (((RulePath_ItemPosession)(object)MyBook[pageInt].Paths[relationInt]).ItemIndex == PosessionAction.ItemIndex)
+                    pageInt = int.Parse(listViewItem.SubItems[2].Text) - 1;
+                    relationInt = int.Parse(listViewItem.SubItems[3].Text) - 1;
+                    if (((RulePath_ItemPosession)MyBook[pageInt].Paths[relationInt]).ItemIndex == relatedItem.ItemIndex)
                     {
                         // Setting Checked raises ItemChecked again; the guard keeps that nested
                         // call out of this cascade while still letting it update the button state.
                         BlockRecusrse = true;
-                        listViewItem2.Checked = e.Item.Checked;
+                        listViewItem.Checked = e.Item.Checked;
                         BlockRecusrse = false;
                     }
                 }
 
-                foreach (ListViewItem listViewItem3 in lvRelations.Groups["PIA"].Items)
+                foreach (ListViewItem listViewItem in lvRelations.Groups["PIA"].Items)
                 {
-                    pageInt = int.Parse(listViewItem3.SubItems[2].Text) - 1;
-                    relationInt = int.Parse(listViewItem3.SubItems[3].Text) - 1;
-                    if (MyBook[pageInt].Actions[relationInt].SubjectIndex == PosessionAction.ItemIndex)
+                    pageInt = int.Parse(listViewItem.SubItems[2].Text) - 1;
+                    relationInt = int.Parse(listViewItem.SubItems[3].Text) - 1;
+                    if (MyBook[pageInt].Actions[relationInt].SubjectIndex == relatedItem.ItemIndex)
                     {
                         BlockRecusrse = true;
-                        listViewItem3.Checked = e.Item.Checked;
+                        listViewItem.Checked = e.Item.Checked;
                         BlockRecusrse = false;
                     }
                 }
 
-                foreach (ListViewItem listViewItem4 in lvRelations.Groups["PR"].Items)
+                foreach (ListViewItem listViewItem in lvRelations.Groups["PR"].Items)
                 {
-                    pageInt = int.Parse(listViewItem4.SubItems[2].Text) - 1;
-                    relationInt = int.Parse(listViewItem4.SubItems[3].Text) - 1;
-                    if (((object)MyBook[pageInt].Paths[relationInt]) is RulePath_ItemPosession && ((RulePath_ItemPosession)(object)MyBook[pageInt].Paths[relationInt]).ItemIndex == PosessionAction.ItemIndex)
+                    pageInt = int.Parse(listViewItem.SubItems[2].Text) - 1;
+                    relationInt = int.Parse(listViewItem.SubItems[3].Text) - 1;
+                    if (MyBook[pageInt].Paths[relationInt] is RulePath_ItemPosession && ((RulePath_ItemPosession)MyBook[pageInt].Paths[relationInt]).ItemIndex == relatedItem.ItemIndex)
                     {
                         BlockRecusrse = true;
-                        listViewItem4.Checked = e.Item.Checked;
+                        listViewItem.Checked = e.Item.Checked;
                         BlockRecusrse = false;
                     }
                 }
             }
             else if (IsPath)
             {
-                foreach (ListViewItem listViewItem5 in lvRelations.Groups["PI"].Items)
+                foreach (ListViewItem listViewItem in lvRelations.Groups["PI"].Items)
                 {
-                    if (PosessionAction.ItemIndex == int.Parse(listViewItem5.SubItems[3].Text) - 1)
+                    if (relatedItem.ItemIndex == int.Parse(listViewItem.SubItems[3].Text) - 1)
                     {
                         // The guard stays off here, so ticking the item row runs this handler
                         // again for that item and spreads the tick to every other path and action
                         // that references it.
                         BlockRecusrse = false;
-                        listViewItem5.Checked = e.Item.Checked;
+                        listViewItem.Checked = e.Item.Checked;
                         break;
                     }
                 }
