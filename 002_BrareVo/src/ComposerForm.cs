@@ -52,7 +52,7 @@ namespace BrareVo
         {
             // One limit of 100 covers plain, rule and open paths together, because all of them
             // share the Paths list.
-            if (MyBook.CurrentPage.Paths.Count < 100)
+            if (MyBook.CurrentPage.Paths.Count < Page.MAX_PATHS)
             {
                 PathDialog pwindow = new PathDialog(MyBook);
                 pwindow.ShowDialog();
@@ -90,7 +90,7 @@ namespace BrareVo
         #region Rule Paths
         private void btnAddRulePath_Click(object sender, EventArgs e)
         {
-            if (MyBook.CurrentPage.Paths.Count < 100)
+            if (MyBook.CurrentPage.Paths.Count < Page.MAX_PATHS)
             {
                 RulePathDialog rpwindow = new RulePathDialog(MyBook);
                 rpwindow.ShowDialog();
@@ -122,7 +122,7 @@ namespace BrareVo
         #region Open Path
         private void btnAddOpenPath_Click(object sender, EventArgs e)
         {
-            if (MyBook.CurrentPage.Paths.Count < 100)
+            if (MyBook.CurrentPage.Paths.Count < Page.MAX_PATHS)
             {
                 OpenPathDialog OpenPathWindow = new OpenPathDialog(MyBook);
                 OpenPathWindow.ShowDialog();
@@ -241,7 +241,7 @@ namespace BrareVo
         {
             if (lstPaths.SelectedIndex != -1)
             {
-                if (MyBook.CurrentPage.Paths.Count < 100)
+                if (MyBook.CurrentPage.Paths.Count < Page.MAX_PATHS)
                 {
                     // A clone is appended at the end so the copy does not share state with the
                     // original.
@@ -283,7 +283,7 @@ namespace BrareVo
         #region ### Items ###
         private void btnAddItem_Click(object sender, EventArgs e)
         {
-            if (MyBook.Items.Count < 1000)
+            if (MyBook.Items.Count < Book.MAX_ITEMS)
             {
                 ItemDialog idiow = new ItemDialog(MyBook);
                 idiow.ShowDialog();
@@ -372,7 +372,7 @@ namespace BrareVo
 
         private void btnAddVariable_Click(object sender, EventArgs e)
         {
-            if (MyBook.Variables.Count < 1000)
+            if (MyBook.Variables.Count < Book.MAX_VARIABLES)
             {
                 VariableDialog vdwindow = new VariableDialog(MyBook);
                 vdwindow.ShowDialog();
@@ -465,7 +465,7 @@ namespace BrareVo
         #region ### Actions ###
         private void btnChangeVariable_Click(object sender, EventArgs e)
         {
-            if (MyBook.CurrentPage.Actions.Count < 100)
+            if (MyBook.CurrentPage.Actions.Count < Page.MAX_ACTIONS)
             {
                 ActionChangeVariableDialog acvdwindow = new ActionChangeVariableDialog(MyBook);
                 acvdwindow.ShowDialog();
@@ -488,7 +488,7 @@ namespace BrareVo
 
         private void ItemAction_Click(object sender, EventArgs e)
         {
-            if (MyBook.CurrentPage.Actions.Count < 100)
+            if (MyBook.CurrentPage.Actions.Count < Page.MAX_ACTIONS)
             {
                 ActionItemDialog aidwindow = new ActionItemDialog(MyBook);
                 aidwindow.ShowDialog();
@@ -509,7 +509,7 @@ namespace BrareVo
         
         private void btnDynamicTextAction_Click(object sender, EventArgs e)
         {
-            if (MyBook.CurrentPage.Actions.Count < 100)
+            if (MyBook.CurrentPage.Actions.Count < Page.MAX_ACTIONS)
             {
                 ActionDynamicTextDialog adtdwindow = new ActionDynamicTextDialog(MyBook);
                 adtdwindow.ShowDialog();
@@ -531,7 +531,7 @@ namespace BrareVo
 
         private void btnSaveOptionsAction_Click(object sender, EventArgs e)
         {
-            if (MyBook.CurrentPage.Actions.Count < 100)
+            if (MyBook.CurrentPage.Actions.Count < Page.MAX_ACTIONS)
             {
                 ActionSaveDialog sodwindow = new ActionSaveDialog();
                 sodwindow.ShowDialog();
@@ -639,7 +639,7 @@ namespace BrareVo
         {
             if (lstActions.SelectedIndex != -1)
             {
-                if (MyBook.CurrentPage.Actions.Count < 100)
+                if (MyBook.CurrentPage.Actions.Count < Page.MAX_ACTIONS)
                 {
                     // A clone is added so the copy does not share state with the original.
                     MyBook.CurrentPage.AddAction(MyBook.CurrentPage.Actions[lstActions.SelectedIndex].Clone() as PageAction);

@@ -91,7 +91,7 @@ namespace BrareVo.Dialogs
             {
                 // int.Parse throws on digit strings outside the int range, so the catch shows the
                 // same limit message. Allowed values run from -100000 to 100000.
-                try { if (int.Parse(cbVarValue.Text) < -100000 || int.Parse(cbVarValue.Text) > 100000) { warningLabel1.ShowError(Localization.Strings.LocalizationStrings.validationVarValueLimit); return; } }
+                try { if (int.Parse(cbVarValue.Text) < UserVariable_Numercial.MIN_VALUE || int.Parse(cbVarValue.Text) > UserVariable_Numercial.MAX_VALUE) { warningLabel1.ShowError(Localization.Strings.LocalizationStrings.validationVarValueLimit); return; } }
                 catch { warningLabel1.ShowError(Localization.Strings.LocalizationStrings.validationVarValueLimit); return; }
             }
             VarName = tbVarName.Text;
