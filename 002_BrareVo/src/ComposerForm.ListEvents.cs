@@ -593,13 +593,11 @@ namespace BrareVo
         private void EmulateWebBroswerClick()
         {
             Point pos = new Point(1, 1);
-            int posx = pos.X;
-            int posy = pos.Y;
             IntPtr hWnd = this.lstItems.Handle;
             // Packs the point into one value, with y in the high 16 bits and x in the low 16. For
             // x = 11 and y = 21 this is (21 << 16) | 11 = 1376256 + 11 = 1376267. Both values must
             // lie in 0..65535, because a negative x sign-extends and its high bits overwrite y.
-            IntPtr xy = (IntPtr)((posy << 16) | posx);
+            IntPtr xy = (IntPtr)((pos.Y << 16) | pos.X);
             IntPtr buttonmouse = IntPtr.Zero;
             // Both messages go to the list's own handle, in this order, with wParam left at zero.
             SendMessage(hWnd, 0x0201, buttonmouse, xy);

@@ -221,9 +221,9 @@ namespace BrareVo
             {
                 // MovePath returns the index where the path landed, so the selection follows the
                 // moved path after the list is refilled.
-                int temp = MyBook.CurrentPage.MovePath(lstPaths.SelectedIndex, false);
+                int newIndex = MyBook.CurrentPage.MovePath(lstPaths.SelectedIndex, false);
                 MyBook.CurrentPage.FillPathsInListBox(lstPaths);
-                lstPaths.SelectedIndex = temp;
+                lstPaths.SelectedIndex = newIndex;
             }
         }
 
@@ -231,9 +231,9 @@ namespace BrareVo
         {
             if (lstPaths.SelectedIndex != -1)
             {
-                int temp = MyBook.CurrentPage.MovePath(lstPaths.SelectedIndex, true);
+                int newIndex = MyBook.CurrentPage.MovePath(lstPaths.SelectedIndex, true);
                 MyBook.CurrentPage.FillPathsInListBox(lstPaths);
-                lstPaths.SelectedIndex = temp;
+                lstPaths.SelectedIndex = newIndex;
             }
         }
 
@@ -315,12 +315,12 @@ namespace BrareVo
 
                 if (RDialog.AllRelationsRemoved == true)
                 {
-                    int libindex = lstItems.SelectedIndex;
+                    int removedIndex = lstItems.SelectedIndex;
 
-                    MyBook.RemoveItem(libindex);
+                    MyBook.RemoveItem(removedIndex);
                     
                     MyBook.FillItemsInListBox(lstItems);
-                    if (libindex <= lstItems.Items.Count - 1) lstItems.SelectedIndex = libindex;
+                    if (removedIndex <= lstItems.Items.Count - 1) lstItems.SelectedIndex = removedIndex;
                 }
 
                 // Actions and paths are redrawn whatever the outcome, because they can refer to
@@ -407,12 +407,12 @@ namespace BrareVo
 
                 if (RDialog.AllRelationsRemoved == true)
                 {
-                    int libindex = lstCustomVariables.SelectedIndex;
+                    int removedIndex = lstCustomVariables.SelectedIndex;
 
-                    MyBook.RemoveVariable(libindex);
+                    MyBook.RemoveVariable(removedIndex);
                     
                     MyBook.FillVariablesInListBox(lstCustomVariables);
-                    if (libindex < lstCustomVariables.Items.Count) lstCustomVariables.SelectedIndex = libindex;
+                    if (removedIndex < lstCustomVariables.Items.Count) lstCustomVariables.SelectedIndex = removedIndex;
                 }
 
                 MyBook.CurrentPage.FillActionsInListBox(lstActions);
@@ -555,13 +555,13 @@ namespace BrareVo
         {
             if (lstActions.SelectedIndex != -1)
             {
-                int pathIndex = lstActions.SelectedIndex;
-                MyBook.CurrentPage.RemoveAction(pathIndex);
+                int actionIndex = lstActions.SelectedIndex;
+                MyBook.CurrentPage.RemoveAction(actionIndex);
                 MyBook.CurrentPage.FillActionsInListBox(lstActions);
                 // Reselecting the same index highlights the next action. When the last action was
                 // removed, nothing is selected.
-                if (pathIndex < lstActions.Items.Count)
-                    lstActions.SelectedIndex = pathIndex;
+                if (actionIndex < lstActions.Items.Count)
+                    lstActions.SelectedIndex = actionIndex;
 
                 Focus();
             }
@@ -617,11 +617,11 @@ namespace BrareVo
         {
             if (lstActions.SelectedIndex != -1)
             {
-                // MovePath returns the action's new index, so the selection follows the moved
+                // MoveAction returns the action's new index, so the selection follows the moved
                 // action after the list is refilled.
-                int temp = MyBook.CurrentPage.MoveAction(lstActions.SelectedIndex, false);
+                int newIndex = MyBook.CurrentPage.MoveAction(lstActions.SelectedIndex, false);
                 MyBook.CurrentPage.FillActionsInListBox(lstActions);
-                lstActions.SelectedIndex = temp;
+                lstActions.SelectedIndex = newIndex;
             }
         }
 
@@ -629,9 +629,9 @@ namespace BrareVo
         {
             if (lstActions.SelectedIndex != -1)
             {
-                int temp = MyBook.CurrentPage.MoveAction(lstActions.SelectedIndex, true);
+                int newIndex = MyBook.CurrentPage.MoveAction(lstActions.SelectedIndex, true);
                 MyBook.CurrentPage.FillActionsInListBox(lstActions);
-                lstActions.SelectedIndex = temp;
+                lstActions.SelectedIndex = newIndex;
             }
         }
 
@@ -718,12 +718,12 @@ namespace BrareVo
                 // The new book replaces MyBook only if its properties dialog is confirmed. Its
                 // constructor points the shared lists of actions and rule paths at it, so they are
                 // pointed at MyBook again below.
-                Book libBook = new Book(1);
-                bool DidntCancel = OpenPropertiesWindow(libBook, true);
+                Book newBook = new Book(1);
+                bool DidntCancel = OpenPropertiesWindow(newBook, true);
 
                 if (DidntCancel)
                 {
-                    MyBook = libBook;
+                    MyBook = newBook;
 
                     // OpenPropertiesWindow skips refreshing the lists for a new book, so the
                     // controls are rebuilt here.
