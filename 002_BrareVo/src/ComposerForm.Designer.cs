@@ -481,15 +481,15 @@ namespace BrareVo {
                                             RibbonStyle.RibbonButton Button = (RibbonStyle.RibbonButton)SelectedButton;
                                             if (System.Drawing.Color.FromArgb(R, G, B).GetBrightness() < 0.5) {
                                                 try {
-                                                    ((System.Windows.Forms.Control)Button).ForeColor = System.Drawing.Color.FromArgb(R + 76, G + 71, B + 66);
+                                                    Button.ForeColor = System.Drawing.Color.FromArgb(R + 76, G + 71, B + 66);
                                                 } catch {
-                                                    ((System.Windows.Forms.Control)Button).ForeColor = System.Drawing.Color.FromArgb(250, 250, 250);
+                                                    Button.ForeColor = System.Drawing.Color.FromArgb(250, 250, 250);
                                                 }
                                             } else {
                                                 try {
-                                                    ((System.Windows.Forms.Control)Button).ForeColor = System.Drawing.Color.FromArgb(R - 96, G - 91, B - 86);
+                                                    Button.ForeColor = System.Drawing.Color.FromArgb(R - 96, G - 91, B - 86);
                                                 } catch {
-                                                    ((System.Windows.Forms.Control)Button).ForeColor = System.Drawing.Color.FromArgb(10, 10, 10);
+                                                    Button.ForeColor = System.Drawing.Color.FromArgb(10, 10, 10);
                                                 }
                                             }
                                         }
