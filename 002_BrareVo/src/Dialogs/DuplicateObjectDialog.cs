@@ -144,11 +144,11 @@ namespace BrareVo.Dialogs
                     foreach (var indexPage in lvPages.CheckedIndices)
                     {
                         var index = (int)indexPage;
-                        var pst = (Page)PageSubject.Clone();
+                        var pageCopy = (Page)PageSubject.Clone();
                         // The clone replaces the whole page in that slot. Its Index is set so it
                         // matches its new position.
-                        pst.Index = index;
-                        MyBook[index] = pst;
+                        pageCopy.Index = index;
+                        MyBook[index] = pageCopy;
                     }
                     
                     break;

@@ -25,10 +25,10 @@ namespace BrareVo.Dialogs
         }
         void btnApproval_Click(object sender, EventArgs e)
         {            
-            int foo;
+            int pages;
             // Accepts only whole numbers from 1 to 100000 inclusive; anything else, including
             // overflow, puts the book's current page count back in the box.
-            if (!int.TryParse(tbPages.Text, out foo) || int.Parse(tbPages.Text) < 1 || int.Parse(tbPages.Text) > 100000)
+            if (!int.TryParse(tbPages.Text, out pages) || int.Parse(tbPages.Text) < 1 || int.Parse(tbPages.Text) > 100000)
             {
                 warningLabel1.ShowError(Localization.Strings.LocalizationStrings.validationPageLimit);
                 tbPages.Text = Mybook.PagesNumber.ToString();
